@@ -1,0 +1,495 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Management;
+using System.Windows.Forms;
+using System.Drawing;
+using Microsoft.FlightSimulator.SimConnect;
+using SharpDX.DirectInput;
+using System.Runtime.CompilerServices;
+using static System.Collections.Specialized.BitVector32;
+using System.IO.Ports;
+using System.Windows;
+using System.Security.Policy;
+using System.Net.NetworkInformation;
+using ContentAlignment = System.Drawing.ContentAlignment;
+using Label = System.Windows.Forms.Label;
+using Appearance = System.Windows.Forms.Appearance;
+using Application = System.Windows.Forms.Application;
+using MessageBox = System.Windows.Forms.MessageBox;
+using System.IO.Compression;
+
+namespace TALVAZA
+{
+    public partial class MAIN : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// The S_CDU1_KEY_* fields hold the last values seen for the matching FNX L:S_CDU1_KEY_*
+        /// variables. CDUFNX320 reads them to compute the next value to write. They are read when
+        /// the press happens, so a stale value gives a stale increment.
+        /// </summary>
+        private int S_CDU1_KEY_LSK1L, S_CDU1_KEY_LSK2L, S_CDU1_KEY_LSK3L, S_CDU1_KEY_LSK4L, S_CDU1_KEY_LSK5L, S_CDU1_KEY_LSK6L;
+        private int S_CDU1_KEY_LSK1R, S_CDU1_KEY_LSK2R, S_CDU1_KEY_LSK3R, S_CDU1_KEY_LSK4R, S_CDU1_KEY_LSK5R, S_CDU1_KEY_LSK6R;
+        private int S_CDU1_KEY_DIR, S_CDU1_KEY_PROG, S_CDU1_KEY_PERF, S_CDU1_KEY_INIT, S_CDU1_KEY_DATA, S_CDU1_KEY_FPLN;
+        private int S_CDU1_KEY_RAD_NAV, S_CDU1_KEY_FUEL_PRED, S_CDU1_KEY_SEC_FPLN, S_CDU1_KEY_ATC_COM, S_CDU1_KEY_MENU, S_CDU1_KEY_AIRPORT; 
+        private int S_CDU1_KEY_ARROW_LEFT, S_CDU1_KEY_ARROW_UP, S_CDU1_KEY_ARROW_RIGHT, S_CDU1_KEY_ARROW_DOWN, S_CDU1_KEY_1, S_CDU1_KEY_2;
+        private int S_CDU1_KEY_3, S_CDU1_KEY_4, S_CDU1_KEY_5, S_CDU1_KEY_6, S_CDU1_KEY_7, S_CDU1_KEY_8, S_CDU1_KEY_9, S_CDU1_KEY_DOT, S_CDU1_KEY_0, S_CDU1_KEY_MINUS;
+        private int S_CDU1_KEY_A, S_CDU1_KEY_B, S_CDU1_KEY_C, S_CDU1_KEY_D, S_CDU1_KEY_E, S_CDU1_KEY_F, S_CDU1_KEY_G, S_CDU1_KEY_H, S_CDU1_KEY_I;
+        private int S_CDU1_KEY_J, S_CDU1_KEY_K, S_CDU1_KEY_L, S_CDU1_KEY_M, S_CDU1_KEY_N, S_CDU1_KEY_O, S_CDU1_KEY_P, S_CDU1_KEY_Q, S_CDU1_KEY_R;
+        private int S_CDU1_KEY_S, S_CDU1_KEY_T, S_CDU1_KEY_U, S_CDU1_KEY_V, S_CDU1_KEY_W, S_CDU1_KEY_X, S_CDU1_KEY_Y, S_CDU1_KEY_Z;
+        private int S_CDU1_KEY_SLASH, S_CDU1_KEY_SPACE, S_CDU1_KEY_OVFY, S_CDU1_KEY_CLEAR;
+        Label loadedplanelabel;
+        /// <summary>
+        /// This is used as the index for the slot where a Right Alt key would be pressed (18),
+        /// which has no command in either CDU table. Its value 0x12 equals 18.
+        /// </summary>
+        const int VK_MENU = 0x12; // Virtual key code for Left Alt
+        /// <summary>
+        /// This is used as the index for the DIR key (13). Its value 0x0D equals 13, so it fits the
+        /// 1 to 72 sequence.
+        /// </summary>
+        const int VK_RETURN = 0x0D; // Virtual key code for Enter
+
+        /// <summary>
+        /// This method unregisters every FNX CDU key variable when that aircraft is unloaded. The
+        /// list must match the fields above and the entries in the CDUFNX320 tables. A key left off
+        /// here stays tracked after the aircraft changes.
+        /// </summary>
+        private void removeFNXLvarData()
+        {
+            RemoveVariable("L:S_CDU1_KEY_LSK1L, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK2L, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK3L, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK4L, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK5L, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK6L, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK1R, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK2R, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK3R, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK4R, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK5R, number");
+            RemoveVariable("L:S_CDU1_KEY_LSK6R, number");
+            RemoveVariable("L:S_CDU1_KEY_AIRPORT, number");
+            RemoveVariable("L:S_CDU1_KEY_ATC_COM, number");
+            RemoveVariable("L:S_CDU1_KEY_DATA, number");
+            RemoveVariable("L:S_CDU1_KEY_DIR, number");
+            RemoveVariable("L:S_CDU1_KEY_ARROW_DOWN, number");
+            RemoveVariable("L:S_CDU1_KEY_FPLN, number");
+            RemoveVariable("L:S_CDU1_KEY_FUEL_PRED, number");
+            RemoveVariable("L:S_CDU1_KEY_INIT, number");
+            RemoveVariable("L:S_CDU1_KEY_ARROW_LEFT, number");
+            RemoveVariable("L:S_CDU1_KEY_MENU, number");
+            RemoveVariable("L:S_CDU1_KEY_PERF, number");
+            RemoveVariable("L:S_CDU1_KEY_PROG, number");
+            RemoveVariable("L:S_CDU1_KEY_RAD_NAV, number");
+            RemoveVariable("L:S_CDU1_KEY_ARROW_RIGHT, number");
+            RemoveVariable("L:S_CDU1_KEY_SEC_FPLN, number");
+            RemoveVariable("L:S_CDU1_KEY_ARROW_UP, number");
+            RemoveVariable("L:S_CDU1_KEY_1, number");
+            RemoveVariable("L:S_CDU1_KEY_2, number");
+            RemoveVariable("L:S_CDU1_KEY_3, number");
+            RemoveVariable("L:S_CDU1_KEY_4, number");
+            RemoveVariable("L:S_CDU1_KEY_5, number");
+            RemoveVariable("L:S_CDU1_KEY_6, number");
+            RemoveVariable("L:S_CDU1_KEY_7, number");
+            RemoveVariable("L:S_CDU1_KEY_8, number");
+            RemoveVariable("L:S_CDU1_KEY_9, number");
+            RemoveVariable("L:S_CDU1_KEY_0, number");
+            RemoveVariable("L:S_CDU1_KEY_DOT, number");
+            RemoveVariable("L:S_CDU1_KEY_MINUS, number");
+            RemoveVariable("L:S_CDU1_KEY_A, number");
+            RemoveVariable("L:S_CDU1_KEY_B, number");
+            RemoveVariable("L:S_CDU1_KEY_C, number");
+            RemoveVariable("L:S_CDU1_KEY_D, number");
+            RemoveVariable("L:S_CDU1_KEY_E, number");
+            RemoveVariable("L:S_CDU1_KEY_F, number");
+            RemoveVariable("L:S_CDU1_KEY_G, number");
+            RemoveVariable("L:S_CDU1_KEY_H, number");
+            RemoveVariable("L:S_CDU1_KEY_I, number");
+            RemoveVariable("L:S_CDU1_KEY_J, number");
+            RemoveVariable("L:S_CDU1_KEY_K, number");
+            RemoveVariable("L:S_CDU1_KEY_L, number");
+            RemoveVariable("L:S_CDU1_KEY_M, number");
+            RemoveVariable("L:S_CDU1_KEY_N, number");
+            RemoveVariable("L:S_CDU1_KEY_O, number");
+            RemoveVariable("L:S_CDU1_KEY_P, number");
+            RemoveVariable("L:S_CDU1_KEY_Q, number");
+            RemoveVariable("L:S_CDU1_KEY_R, number");
+            RemoveVariable("L:S_CDU1_KEY_S, number");
+            RemoveVariable("L:S_CDU1_KEY_T, number");
+            RemoveVariable("L:S_CDU1_KEY_U, number");
+            RemoveVariable("L:S_CDU1_KEY_V, number");
+            RemoveVariable("L:S_CDU1_KEY_W, number");
+            RemoveVariable("L:S_CDU1_KEY_X, number");
+            RemoveVariable("L:S_CDU1_KEY_Y, number");
+            RemoveVariable("L:S_CDU1_KEY_Z, number");
+            RemoveVariable("L:S_CDU1_KEY_SLASH, number");
+            RemoveVariable("L:S_CDU1_KEY_SPACE, number");
+            RemoveVariable("L:S_CDU1_KEY_OVFY, number");
+            RemoveVariable("L:S_CDU1_KEY_CLEAR, number");
+            systemlog("FNX3XX Lvars removed");
+        }
+        /// <summary>
+        /// PMDG 737 tracks only one variable, so only one is removed here.
+        /// </summary>
+        private void removePMDG737LvarData()
+        {
+            RemoveVariable("L:switch_6042_73X, number");
+            systemlog("PMDG737 Lvars removed");
+        }
+        private void removePMDG777LvarData()
+        {
+            RemoveVariable("L:SWITCH_3491_A, number");
+            systemlog("PMDG777 Lvars removed");
+        }
+        private void removeSALTY747LvarData()
+        {
+            RemoveVariable("L:FMC_EXEC_ACTIVE, number");
+            RemoveVariable("L:DEICE_Airframe_1, number");
+            systemlog("SALTY747 Lvars removed");
+        }
+        /// <summary>
+        /// INI310 has no tracked variables, so this only logs. Any variable added for it must also
+        /// be removed here.
+        /// </summary>
+        private void removeINI310LvarData()
+        {
+            systemlog("INI310 Lvars removed");
+        }
+        private void removeINI320LvarData()
+        {
+            // The INI320 names use "Number" with a capital N, while the other aircraft use
+            // "number". The strings are kept exactly as they appear here, because removal is
+            // matched on the string that was registered.
+            RemoveVariable("L:INI_MAP_MODE_CAPT_SWITCH, Number");
+            RemoveVariable("L:INI_MAP_RANGE_CAPT_SWITCH, Number");
+            systemlog("INI320 Lvars removed");
+        }
+        private void removeINI350LvarData()
+        {
+            // INI350 variable names differ from the INI320 ones, as they have no _SWITCH suffix.
+            // Each aircraft's remover must use its own names.
+            RemoveVariable("L:INI_MAP_MODE_CAPT, Number");
+            RemoveVariable("L:INI_MAP_RANGE_CAPT, Number");
+            systemlog("INI350 Lvars removed");
+        }
+        /// <summary>
+        /// LVFR340 has no tracked variables, so this only logs.
+        /// </summary>
+        private void removeLVFR340LvarData()
+        {
+            systemlog("LVFR340 Lvars removed");
+        }
+        /// <summary>
+        /// The button index is a fixed keypad layout shared by every CDU handler. 1 to 6 are the
+        /// left line-select keys and 7 to 12 the right ones, followed by the function keys, arrows,
+        /// digits, letters and the bottom row, up to 72. Slot 13 is written as VK_RETURN (0x0D) and
+        /// slot 18 as VK_MENU (0x12). These are the same integers 13 and 18 that their neighbours
+        /// would use, so the sequence has no gaps or duplicates.
+        /// </summary>
+        public void CDUFBW320(int buttonIndex)
+        {
+            // This dictionary maps button indices to their associated commands and labels
+            var commandMap = new Dictionary<int, (string command, string label)>
+            {
+                {1,("(>H:A320_Neo_CDU_1_BTN_L1)", "L1")},
+                {2,("(>H:A320_Neo_CDU_1_BTN_L2)", "L2")},
+                {3,("(>H:A320_Neo_CDU_1_BTN_L3)", "L3")},
+                {4,("(>H:A320_Neo_CDU_1_BTN_L4)", "L4")},
+                {5,("(>H:A320_Neo_CDU_1_BTN_L5)", "L5")},
+                {6,("(>H:A320_Neo_CDU_1_BTN_L6)", "L6")},
+                {7,("(>H:A320_Neo_CDU_1_BTN_R1)", "R1")},
+                {8,("(>H:A320_Neo_CDU_1_BTN_R2)", "R2") },
+                {9,("(>H:A320_Neo_CDU_1_BTN_R3)", "R3")},
+                {10,("(>H:A320_Neo_CDU_1_BTN_R4)", "R4")},
+                {11,("(>H:A320_Neo_CDU_1_BTN_R5)", "R5")},
+                {12,("(>H:A320_Neo_CDU_1_BTN_R6)", "R6")},
+                {VK_RETURN,("(>H:A320_Neo_CDU_1_BTN_DIR)", "DIR")},
+                {14,("(>H:A320_Neo_CDU_1_BTN_PROG)", "PROG")},
+                {15,("(>H:A320_Neo_CDU_1_BTN_PERF)", "PERF") },
+                {16,("(>H:A320_Neo_CDU_1_BTN_INIT)", "INIT")},
+                {17,("(>H:A320_Neo_CDU_1_BTN_DATA)", "DATA")},
+                {VK_MENU,("", "null")},
+                {19,("(>H:A320_Neo_CDU_1_BTN_FPLN)", "FPLN")},
+                {20,("(>H:A320_Neo_CDU_1_BTN_RAD)", "RAD")},
+                {21,("(>H:A320_Neo_CDU_1_BTN_FUEL)", "FUEL")},
+                {22,("(>H:A320_Neo_CDU_1_BTN_SEC)", "SEC")},
+                {23,("(>H:A320_Neo_CDU_1_BTN_ATC)", "ATC")},
+                {24,("(>H:A320_Neo_CDU_1_BTN_MENU)", "MENU")},
+                {25,("(>H:A320_Neo_CDU_1_BTN_AIRPORT)", "AIRPORT")},
+                {26,("", "null")},
+                {27,("(>H:A320_Neo_CDU_1_BTN_PREVPAGE)", "PREVPAGE")},
+                {28,("(>H:A320_Neo_CDU_1_BTN_UP)", "UP")},
+                {29,("(>H:A320_Neo_CDU_1_BTN_NEXTPAGE)", "NEXTPAGE")},
+                {30,("(>H:A320_Neo_CDU_1_BTN_DOWN)", "DOWN")},
+                {31,("(>H:A320_Neo_CDU_1_BTN_1)", "1")},
+                {32,("(>H:A320_Neo_CDU_1_BTN_2)", "2")},
+                {33,("(>H:A320_Neo_CDU_1_BTN_3)", "3")},
+                {34,("(>H:A320_Neo_CDU_1_BTN_4)", "4")},
+                {35,("(>H:A320_Neo_CDU_1_BTN_5)", "5")},
+                {36,("(>H:A320_Neo_CDU_1_BTN_6)", "6")},
+                {37,("(>H:A320_Neo_CDU_1_BTN_7)", "7")},
+                {38,("(>H:A320_Neo_CDU_1_BTN_8)", "8")},
+                {39,("(>H:A320_Neo_CDU_1_BTN_9)", "9")},
+                {40,("(>H:A320_Neo_CDU_1_BTN_DOT)", "DOT")},
+                {41,("(>H:A320_Neo_CDU_1_BTN_0)", "0")},
+                {42,("(>H:A320_Neo_CDU_1_BTN_PLUSMINUS)", "PLUS MINUS")},
+                {43,("(>H:A320_Neo_CDU_1_BTN_A)", "A")},
+                {44,("(>H:A320_Neo_CDU_1_BTN_B)", "B")},
+                {45,("(>H:A320_Neo_CDU_1_BTN_C)", "C")},
+                {46,("(>H:A320_Neo_CDU_1_BTN_D)", "D")},
+                {47,("(>H:A320_Neo_CDU_1_BTN_E)", "E")},
+                {48,("(>H:A320_Neo_CDU_1_BTN_F)", "F")},
+                {49,("(>H:A320_Neo_CDU_1_BTN_G)", "G")},
+                {50,("(>H:A320_Neo_CDU_1_BTN_H)", "H")},
+                {51,("(>H:A320_Neo_CDU_1_BTN_I)", "I")},
+                {52,("(>H:A320_Neo_CDU_1_BTN_J)", "J")},
+                {53,("(>H:A320_Neo_CDU_1_BTN_K)", "K")},
+                {54,("(>H:A320_Neo_CDU_1_BTN_L)", "L")},
+                {55,("(>H:A320_Neo_CDU_1_BTN_M)", "M")},
+                {56,("(>H:A320_Neo_CDU_1_BTN_N)", "N")},
+                {57,("(>H:A320_Neo_CDU_1_BTN_O)", "O")},
+                {58,("(>H:A320_Neo_CDU_1_BTN_P)", "P")},
+                {59,("(>H:A320_Neo_CDU_1_BTN_Q)", "Q")},
+                {60,("(>H:A320_Neo_CDU_1_BTN_R)", "R")},
+                {61,("(>H:A320_Neo_CDU_1_BTN_S)", "S")},
+                {62,("(>H:A320_Neo_CDU_1_BTN_T)", "T")},
+                {63,("(>H:A320_Neo_CDU_1_BTN_U)", "U")},
+                {64,("(>H:A320_Neo_CDU_1_BTN_V)", "V")},
+                {65,("(>H:A320_Neo_CDU_1_BTN_W)", "W")},
+                {66,("(>H:A320_Neo_CDU_1_BTN_X)", "X")},
+                {67,("(>H:A320_Neo_CDU_1_BTN_Y)", "Y")},
+                {68,("(>H:A320_Neo_CDU_1_BTN_Z)", "Z")},
+                {69,("(>H:A320_Neo_CDU_1_BTN_DIV)", "DIV")},
+                {70,("(>H:A320_Neo_CDU_1_BTN_SP)", "SPACE")},
+                {71,("(>H:A320_Neo_CDU_1_BTN_OVFY)", "OVFY")},
+                {72,("(>H:A320_Neo_CDU_1_BTN_CLR)", "CLR")}
+            };
+
+            // Extract the command and label for the given button index
+            if (commandMap.TryGetValue(buttonIndex, out var commandInfo))
+            {
+                // Entries with an empty command, for index 18 and index 26, are still passed to
+                // ExecuteCalculatorCode and logged with the label "null".
+                string command = commandInfo.command;
+                string label = commandInfo.label;
+
+                // Execute the command and log the event
+                ExecuteCalculatorCode(command);
+                // The log line is written for every mapped index, including the empty slots. A
+                // press on an unused key still shows up in the input log.
+                inputlog($" FBW320, {label}");
+            }
+            else
+            {
+                // Only indices that are not keys of commandMap reach this branch, meaning anything
+                // outside 1 to 72.
+                inputlog("Invalid button index or no command associated.");
+            }
+        }
+
+        /// <summary>
+        /// This is the long-press clear action. The command it sends depends on the text of the
+        /// loaded-aircraft label. FBW320 and HEADWIND330 share one L: variable, and ASOBO320 uses
+        /// an H: event.
+        /// </summary>
+        public void FBWclrlongpress()
+        {
+            // This only matches the exact label strings, so any other aircraft sends nothing. The
+            // "Clear scratchpad" log line is written anyway.
+            if (loadedplanelabel.Text == "FBW320" || loadedplanelabel.Text == "HEADWIND330") { ExecuteCalculatorCode("1 (>L:A32NX_MCDU_CLR_Pressed)"); }
+            else if (loadedplanelabel.Text == "ASOBO320") { ExecuteCalculatorCode("(>H:A320_Neo_CDU_1_BTN_CLR_Long)"); }
+            // This runs unconditionally, even when no command was sent.
+            inputlog("Clear scratchpad");
+        }
+        public void CDUFNX320(int buttonIndex)
+        {
+            // This dictionary maps button indices to their associated commands and labels
+            var commandMap = new Dictionary<int, (string command, string label)>
+            {
+                {1,("(>L:S_CDU1_KEY_LSK1L)", "L1")},
+                {2,("(>L:S_CDU1_KEY_LSK2L)", "L2")},
+                {3,("(>L:S_CDU1_KEY_LSK3L)", "L3")},
+                {4,("(>L:S_CDU1_KEY_LSK4L)", "L4")},
+                {5,("(>L:S_CDU1_KEY_LSK5L)", "L5")},
+                {6,("(>L:S_CDU1_KEY_LSK6L)", "L6")},
+                {7,("(>L:S_CDU1_KEY_LSK1R)", "R1")},
+                {8,("(>L:S_CDU1_KEY_LSK2R)", "R2") },
+                {9,("(>L:S_CDU1_KEY_LSK3R)", "R3")},
+                {10,("(>L:S_CDU1_KEY_LSK4R)", "R4")},
+                {11,("(>L:S_CDU1_KEY_LSK5R)", "R5")},
+                {12,("(>L:S_CDU1_KEY_LSK6R)", "R6")},
+                {VK_RETURN,("(>L:S_CDU1_KEY_DIR)", "DIR")},
+                {14,("(>L:S_CDU1_KEY_PROG)", "PROG")},
+                {15,("(>L:S_CDU1_KEY_PERF)", "PERF") },
+                {16,("(>L:S_CDU1_KEY_INIT)", "INIT")},
+                {17,("(>L:S_CDU1_KEY_DATA)", "DATA")},
+                {VK_MENU,("", "")},
+                {19,("(>L:S_CDU1_KEY_FPLN)", "FPLN")},
+                {20,("(>L:S_CDU1_KEY_RAD_NAV)", "RAD_NAV")},
+                {21,("(>L:S_CDU1_KEY_FUEL_PRED)", "FUEL_PRED")},
+                {22,("(>L:S_CDU1_KEY_SEC_FPLN)", "SEC_FPLN")},
+                {23,("(>L:S_CDU1_KEY_ATC_COM)", "ATC")},
+                {24,("(>L:S_CDU1_KEY_MENU)", "MENU")},
+                {25,("(>L:S_CDU1_KEY_AIRPORT)", "AIRPORT")},
+                {26,("", "")},
+                {27,("(>L:S_CDU1_KEY_ARROW_LEFT)", "PREVPAGE")},
+                {28,("(>L:S_CDU1_KEY_ARROW_UP)", "UP")},
+                {29,("(>L:S_CDU1_KEY_ARROW_RIGHT)", "NEXTPAGE")},
+                {30,("(>L:S_CDU1_KEY_ARROW_DOWN)", "DOWN")},
+                {31,("(>L:S_CDU1_KEY_1)", "1")},
+                {32,("(>L:S_CDU1_KEY_2)", "2")},
+                {33,("(>L:S_CDU1_KEY_3)", "3")},
+                {34,("(>L:S_CDU1_KEY_4)", "4")},
+                {35,("(>L:S_CDU1_KEY_5)", "5")},
+                {36,("(>L:S_CDU1_KEY_6)", "6")},
+                {37,("(>L:S_CDU1_KEY_7)", "7")},
+                {38,("(>L:S_CDU1_KEY_8)", "8")},
+                {39,("(>L:S_CDU1_KEY_9)", "9")},
+                {40,("(>L:S_CDU1_KEY_DOT)", "DOT")},
+                {41,("(>L:S_CDU1_KEY_0)", "0")},
+                {42,("(>L:S_CDU1_KEY_MINUS)", "PLUS MINUS")},
+                {43,("(>L:S_CDU1_KEY_A)", "A")},
+                {44,("(>L:S_CDU1_KEY_B)", "B")},
+                {45,("(>L:S_CDU1_KEY_C)", "C")},
+                {46,("(>L:S_CDU1_KEY_D)", "D")},
+                {47,("(>L:S_CDU1_KEY_E)", "E")},
+                {48,("(>L:S_CDU1_KEY_F)", "F")},
+                {49,("(>L:S_CDU1_KEY_G)", "G")},
+                {50,("(>L:S_CDU1_KEY_H)", "H")},
+                {51,("(>L:S_CDU1_KEY_I)", "I")},
+                {52,("(>L:S_CDU1_KEY_J)", "J")},
+                {53,("(>L:S_CDU1_KEY_K)", "K")},
+                {54,("(>L:S_CDU1_KEY_L)", "L")},
+                {55,("(>L:S_CDU1_KEY_M)", "M")},
+                {56,("(>L:S_CDU1_KEY_N)", "N")},
+                {57,("(>L:S_CDU1_KEY_O)", "O")},
+                {58,("(>L:S_CDU1_KEY_P)", "P")},
+                {59,("(>L:S_CDU1_KEY_Q)", "Q")},
+                {60,("(>L:S_CDU1_KEY_R)", "R")},
+                {61,("(>L:S_CDU1_KEY_S)", "S")},
+                {62,("(>L:S_CDU1_KEY_T)", "T")},
+                {63,("(>L:S_CDU1_KEY_U)", "U")},
+                {64,("(>L:S_CDU1_KEY_V)", "V")},
+                {65,("(>L:S_CDU1_KEY_W)", "W")},
+                {66,("(>L:S_CDU1_KEY_X)", "X")},
+                {67,("(>L:S_CDU1_KEY_Y)", "Y")},
+                {68,("(>L:S_CDU1_KEY_Z)", "Z")},
+                {69,("(>L:S_CDU1_KEY_SLASH)", "DIV")},
+                {70,("(>L:S_CDU1_KEY_SPACE)", "SPACE")},
+                {71,("(>L:S_CDU1_KEY_OVFY)", "OVFY")},
+                {72,("(>L:S_CDU1_KEY_CLEAR)", "CLEAR")}
+            };
+
+            // Mapping button indices to Sim variable offsets
+            var buttonOffsets = new Dictionary<int, int>
+            {
+                { 1, S_CDU1_KEY_LSK1L },
+                { 2, S_CDU1_KEY_LSK2L },
+                { 3, S_CDU1_KEY_LSK3L },
+                { 4, S_CDU1_KEY_LSK4L },
+                { 5, S_CDU1_KEY_LSK5L },
+                { 6, S_CDU1_KEY_LSK6L },
+                { 7, S_CDU1_KEY_LSK1R },
+                { 8, S_CDU1_KEY_LSK2R },
+                { 9, S_CDU1_KEY_LSK3R },
+                { 10, S_CDU1_KEY_LSK4R },
+                { 11, S_CDU1_KEY_LSK5R },
+                { 12, S_CDU1_KEY_LSK6R },
+                { VK_RETURN, S_CDU1_KEY_DIR },
+                { 14, S_CDU1_KEY_PROG },
+                { 15, S_CDU1_KEY_PERF },
+                { 16, S_CDU1_KEY_INIT },
+                { 17, S_CDU1_KEY_DATA },
+                { 19, S_CDU1_KEY_FPLN },
+                { 20, S_CDU1_KEY_RAD_NAV },
+                { 21, S_CDU1_KEY_FUEL_PRED },
+                { 22, S_CDU1_KEY_SEC_FPLN },
+                { 23, S_CDU1_KEY_ATC_COM },
+                { 24, S_CDU1_KEY_MENU },
+                { 25, S_CDU1_KEY_AIRPORT },
+                { 27, S_CDU1_KEY_ARROW_LEFT },
+                { 28, S_CDU1_KEY_ARROW_UP },
+                { 29, S_CDU1_KEY_ARROW_RIGHT },
+                { 30, S_CDU1_KEY_ARROW_DOWN },
+                { 31, S_CDU1_KEY_1 },
+                { 32, S_CDU1_KEY_2 },
+                { 33, S_CDU1_KEY_3 },
+                { 34, S_CDU1_KEY_4 },
+                { 35, S_CDU1_KEY_5 },
+                { 36, S_CDU1_KEY_6 },
+                { 37, S_CDU1_KEY_7 },
+                { 38, S_CDU1_KEY_8 },
+                { 39, S_CDU1_KEY_9 },
+                { 40, S_CDU1_KEY_DOT },
+                { 41, S_CDU1_KEY_0 },
+                { 42, S_CDU1_KEY_MINUS },
+                { 43, S_CDU1_KEY_A },
+                { 44, S_CDU1_KEY_B },
+                { 45, S_CDU1_KEY_C },
+                { 46, S_CDU1_KEY_D },
+                { 47, S_CDU1_KEY_E },
+                { 48, S_CDU1_KEY_F },
+                { 49, S_CDU1_KEY_G },
+                { 50, S_CDU1_KEY_H },
+                { 51, S_CDU1_KEY_I },
+                { 52, S_CDU1_KEY_J },
+                { 53, S_CDU1_KEY_K },
+                { 54, S_CDU1_KEY_L },
+                { 55, S_CDU1_KEY_M },
+                { 56, S_CDU1_KEY_N },
+                { 57, S_CDU1_KEY_O },
+                { 58, S_CDU1_KEY_P },
+                { 59, S_CDU1_KEY_Q },
+                { 60, S_CDU1_KEY_R },
+                { 61, S_CDU1_KEY_S },
+                { 62, S_CDU1_KEY_T },
+                { 63, S_CDU1_KEY_U },
+                { 64, S_CDU1_KEY_V },
+                { 65, S_CDU1_KEY_W },
+                { 66, S_CDU1_KEY_X },
+                { 67, S_CDU1_KEY_Y },
+                { 68, S_CDU1_KEY_Z },
+                { 69, S_CDU1_KEY_SLASH },
+                { 70, S_CDU1_KEY_SPACE },
+                { 71, S_CDU1_KEY_OVFY },
+                { 72, S_CDU1_KEY_CLEAR }
+            };
+
+            // Extract the command and label for the given button index
+            if (commandMap.TryGetValue(buttonIndex, out var commandInfo))
+            {
+                // In this handler the label is only used for logging. The value that gets sent
+                // comes from buttonOffsets.
+                string label = commandInfo.label;
+
+
+                // Indices 18 (VK_MENU) and 26 have entries in commandMap but none in
+                // buttonOffsets. For them, number stays empty and the command sent is a single
+                // space, since both the number and the command text are empty.
+                string number = "";
+                // Get the offset for the command
+                if (buttonOffsets.TryGetValue(buttonIndex, out var offset))
+                {
+                    // The FNX key variables are written as the key's current tracked value plus 2,
+                    // not as a fixed 1. Example: if S_CDU1_KEY_A holds 4, button 43 writes "6
+                    // (>L:S_CDU1_KEY_A)". The stepped value lets repeated presses of the same key
+                    // each change the variable.
+                    number = (offset + 0x02).ToString();
+                }
+
+                // Execute the command and log the event
+                var command = $"{number} {commandInfo.command}";
+                // Every index found in commandMap reaches ExecuteCalculatorCode, including the
+                // empty entries. Only indices outside 1 to 72 take the invalid-index branch.
+                ExecuteCalculatorCode(command);
+                // The raw index is logged next to the label so that mapping mistakes between the
+                // two tables can be traced.
+                inputlog($"CDU : {buttonIndex} pressed, FNX3XX, {label}");
+            }
+            else
+            {
+                inputlog("Invalid button index or no command associated.");
+            }
+        }
+    }
+}
