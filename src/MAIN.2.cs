@@ -17,10 +17,6 @@ namespace TALVAZA
 {
     public partial class MAIN : Form
     {
-        [DllImport("user32.dll", SetLastError = true)]
-        private static extern IntPtr RegisterDeviceNotification(IntPtr hRecipient, IntPtr notificationFilter, uint flags);
-
-
         /// <summary>
         /// Routes add-on panel presses and releases to the handler for the aircraft shown in
         /// loadedplanelabel, matched by exact text. Any other label drops the event after its state
@@ -456,8 +452,8 @@ namespace TALVAZA
             if (MCDUserial.IsOpen)
             {
                 MCDUserial.Write("0");
-                systemlog("EXEC light off");
             }
+            systemlog("EXEC light off");
             isRunning = false;
             isLightOn = false;
         }

@@ -23,32 +23,85 @@ namespace TALVAZA
     public partial class MAIN : System.Windows.Forms.Form
     {
         /// <summary>
-        /// The S_CDU1_KEY_* fields hold the last values seen for the matching FNX L:S_CDU1_KEY_*
-        /// variables. CDUFNX320 reads them to compute the next value to write. They are read when
-        /// the press happens, so a stale value gives a stale increment.
+        /// Registers the FNX CDU key variables and the ND knobs; the names are those that
+        /// removeFNXLvarData removes, each written to the field of the same name.
         /// </summary>
-        private int S_CDU1_KEY_LSK1L, S_CDU1_KEY_LSK2L, S_CDU1_KEY_LSK3L, S_CDU1_KEY_LSK4L, S_CDU1_KEY_LSK5L, S_CDU1_KEY_LSK6L;
-        private int S_CDU1_KEY_LSK1R, S_CDU1_KEY_LSK2R, S_CDU1_KEY_LSK3R, S_CDU1_KEY_LSK4R, S_CDU1_KEY_LSK5R, S_CDU1_KEY_LSK6R;
-        private int S_CDU1_KEY_DIR, S_CDU1_KEY_PROG, S_CDU1_KEY_PERF, S_CDU1_KEY_INIT, S_CDU1_KEY_DATA, S_CDU1_KEY_FPLN;
-        private int S_CDU1_KEY_RAD_NAV, S_CDU1_KEY_FUEL_PRED, S_CDU1_KEY_SEC_FPLN, S_CDU1_KEY_ATC_COM, S_CDU1_KEY_MENU, S_CDU1_KEY_AIRPORT; 
-        private int S_CDU1_KEY_ARROW_LEFT, S_CDU1_KEY_ARROW_UP, S_CDU1_KEY_ARROW_RIGHT, S_CDU1_KEY_ARROW_DOWN, S_CDU1_KEY_1, S_CDU1_KEY_2;
-        private int S_CDU1_KEY_3, S_CDU1_KEY_4, S_CDU1_KEY_5, S_CDU1_KEY_6, S_CDU1_KEY_7, S_CDU1_KEY_8, S_CDU1_KEY_9, S_CDU1_KEY_DOT, S_CDU1_KEY_0, S_CDU1_KEY_MINUS;
-        private int S_CDU1_KEY_A, S_CDU1_KEY_B, S_CDU1_KEY_C, S_CDU1_KEY_D, S_CDU1_KEY_E, S_CDU1_KEY_F, S_CDU1_KEY_G, S_CDU1_KEY_H, S_CDU1_KEY_I;
-        private int S_CDU1_KEY_J, S_CDU1_KEY_K, S_CDU1_KEY_L, S_CDU1_KEY_M, S_CDU1_KEY_N, S_CDU1_KEY_O, S_CDU1_KEY_P, S_CDU1_KEY_Q, S_CDU1_KEY_R;
-        private int S_CDU1_KEY_S, S_CDU1_KEY_T, S_CDU1_KEY_U, S_CDU1_KEY_V, S_CDU1_KEY_W, S_CDU1_KEY_X, S_CDU1_KEY_Y, S_CDU1_KEY_Z;
-        private int S_CDU1_KEY_SLASH, S_CDU1_KEY_SPACE, S_CDU1_KEY_OVFY, S_CDU1_KEY_CLEAR;
-        Label loadedplanelabel;
-        /// <summary>
-        /// This is used as the index for the slot where a Right Alt key would be pressed (18),
-        /// which has no command in either CDU table. Its value 0x12 equals 18.
-        /// </summary>
-        const int VK_MENU = 0x12; // Virtual key code for Left Alt
-        /// <summary>
-        /// This is used as the index for the DIR key (13). Its value 0x0D equals 13, so it fits the
-        /// 1 to 72 sequence.
-        /// </summary>
-        const int VK_RETURN = 0x0D; // Virtual key code for Enter
-
+        private void addFNXLvarData()
+        {
+            AddVariable("L:S_CDU1_KEY_LSK1L, number", v => S_CDU1_KEY_LSK1L = v);
+            AddVariable("L:S_CDU1_KEY_LSK2L, number", v => S_CDU1_KEY_LSK2L = v);
+            AddVariable("L:S_CDU1_KEY_LSK3L, number", v => S_CDU1_KEY_LSK3L = v);
+            AddVariable("L:S_CDU1_KEY_LSK4L, number", v => S_CDU1_KEY_LSK4L = v);
+            AddVariable("L:S_CDU1_KEY_LSK5L, number", v => S_CDU1_KEY_LSK5L = v);
+            AddVariable("L:S_CDU1_KEY_LSK6L, number", v => S_CDU1_KEY_LSK6L = v);
+            AddVariable("L:S_CDU1_KEY_LSK1R, number", v => S_CDU1_KEY_LSK1R = v);
+            AddVariable("L:S_CDU1_KEY_LSK2R, number", v => S_CDU1_KEY_LSK2R = v);
+            AddVariable("L:S_CDU1_KEY_LSK3R, number", v => S_CDU1_KEY_LSK3R = v);
+            AddVariable("L:S_CDU1_KEY_LSK4R, number", v => S_CDU1_KEY_LSK4R = v);
+            AddVariable("L:S_CDU1_KEY_LSK5R, number", v => S_CDU1_KEY_LSK5R = v);
+            AddVariable("L:S_CDU1_KEY_LSK6R, number", v => S_CDU1_KEY_LSK6R = v);
+            AddVariable("L:S_CDU1_KEY_AIRPORT, number", v => S_CDU1_KEY_AIRPORT = v);
+            AddVariable("L:S_CDU1_KEY_ATC_COM, number", v => S_CDU1_KEY_ATC_COM = v);
+            AddVariable("L:S_CDU1_KEY_DATA, number", v => S_CDU1_KEY_DATA = v);
+            AddVariable("L:S_CDU1_KEY_DIR, number", v => S_CDU1_KEY_DIR = v);
+            AddVariable("L:S_CDU1_KEY_ARROW_DOWN, number", v => S_CDU1_KEY_ARROW_DOWN = v);
+            AddVariable("L:S_CDU1_KEY_FPLN, number", v => S_CDU1_KEY_FPLN = v);
+            AddVariable("L:S_CDU1_KEY_FUEL_PRED, number", v => S_CDU1_KEY_FUEL_PRED = v);
+            AddVariable("L:S_CDU1_KEY_INIT, number", v => S_CDU1_KEY_INIT = v);
+            AddVariable("L:S_CDU1_KEY_ARROW_LEFT, number", v => S_CDU1_KEY_ARROW_LEFT = v);
+            AddVariable("L:S_CDU1_KEY_MENU, number", v => S_CDU1_KEY_MENU = v);
+            AddVariable("L:S_CDU1_KEY_PERF, number", v => S_CDU1_KEY_PERF = v);
+            AddVariable("L:S_CDU1_KEY_PROG, number", v => S_CDU1_KEY_PROG = v);
+            AddVariable("L:S_CDU1_KEY_RAD_NAV, number", v => S_CDU1_KEY_RAD_NAV = v);
+            AddVariable("L:S_CDU1_KEY_ARROW_RIGHT, number", v => S_CDU1_KEY_ARROW_RIGHT = v);
+            AddVariable("L:S_CDU1_KEY_SEC_FPLN, number", v => S_CDU1_KEY_SEC_FPLN = v);
+            AddVariable("L:S_CDU1_KEY_ARROW_UP, number", v => S_CDU1_KEY_ARROW_UP = v);
+            AddVariable("L:S_CDU1_KEY_1, number", v => S_CDU1_KEY_1 = v);
+            AddVariable("L:S_CDU1_KEY_2, number", v => S_CDU1_KEY_2 = v);
+            AddVariable("L:S_CDU1_KEY_3, number", v => S_CDU1_KEY_3 = v);
+            AddVariable("L:S_CDU1_KEY_4, number", v => S_CDU1_KEY_4 = v);
+            AddVariable("L:S_CDU1_KEY_5, number", v => S_CDU1_KEY_5 = v);
+            AddVariable("L:S_CDU1_KEY_6, number", v => S_CDU1_KEY_6 = v);
+            AddVariable("L:S_CDU1_KEY_7, number", v => S_CDU1_KEY_7 = v);
+            AddVariable("L:S_CDU1_KEY_8, number", v => S_CDU1_KEY_8 = v);
+            AddVariable("L:S_CDU1_KEY_9, number", v => S_CDU1_KEY_9 = v);
+            AddVariable("L:S_CDU1_KEY_0, number", v => S_CDU1_KEY_0 = v);
+            AddVariable("L:S_CDU1_KEY_DOT, number", v => S_CDU1_KEY_DOT = v);
+            AddVariable("L:S_CDU1_KEY_MINUS, number", v => S_CDU1_KEY_MINUS = v);
+            AddVariable("L:S_CDU1_KEY_A, number", v => S_CDU1_KEY_A = v);
+            AddVariable("L:S_CDU1_KEY_B, number", v => S_CDU1_KEY_B = v);
+            AddVariable("L:S_CDU1_KEY_C, number", v => S_CDU1_KEY_C = v);
+            AddVariable("L:S_CDU1_KEY_D, number", v => S_CDU1_KEY_D = v);
+            AddVariable("L:S_CDU1_KEY_E, number", v => S_CDU1_KEY_E = v);
+            AddVariable("L:S_CDU1_KEY_F, number", v => S_CDU1_KEY_F = v);
+            AddVariable("L:S_CDU1_KEY_G, number", v => S_CDU1_KEY_G = v);
+            AddVariable("L:S_CDU1_KEY_H, number", v => S_CDU1_KEY_H = v);
+            AddVariable("L:S_CDU1_KEY_I, number", v => S_CDU1_KEY_I = v);
+            AddVariable("L:S_CDU1_KEY_J, number", v => S_CDU1_KEY_J = v);
+            AddVariable("L:S_CDU1_KEY_K, number", v => S_CDU1_KEY_K = v);
+            AddVariable("L:S_CDU1_KEY_L, number", v => S_CDU1_KEY_L = v);
+            AddVariable("L:S_CDU1_KEY_M, number", v => S_CDU1_KEY_M = v);
+            AddVariable("L:S_CDU1_KEY_N, number", v => S_CDU1_KEY_N = v);
+            AddVariable("L:S_CDU1_KEY_O, number", v => S_CDU1_KEY_O = v);
+            AddVariable("L:S_CDU1_KEY_P, number", v => S_CDU1_KEY_P = v);
+            AddVariable("L:S_CDU1_KEY_Q, number", v => S_CDU1_KEY_Q = v);
+            AddVariable("L:S_CDU1_KEY_R, number", v => S_CDU1_KEY_R = v);
+            AddVariable("L:S_CDU1_KEY_S, number", v => S_CDU1_KEY_S = v);
+            AddVariable("L:S_CDU1_KEY_T, number", v => S_CDU1_KEY_T = v);
+            AddVariable("L:S_CDU1_KEY_U, number", v => S_CDU1_KEY_U = v);
+            AddVariable("L:S_CDU1_KEY_V, number", v => S_CDU1_KEY_V = v);
+            AddVariable("L:S_CDU1_KEY_W, number", v => S_CDU1_KEY_W = v);
+            AddVariable("L:S_CDU1_KEY_X, number", v => S_CDU1_KEY_X = v);
+            AddVariable("L:S_CDU1_KEY_Y, number", v => S_CDU1_KEY_Y = v);
+            AddVariable("L:S_CDU1_KEY_Z, number", v => S_CDU1_KEY_Z = v);
+            AddVariable("L:S_CDU1_KEY_SLASH, number", v => S_CDU1_KEY_SLASH = v);
+            AddVariable("L:S_CDU1_KEY_SPACE, number", v => S_CDU1_KEY_SPACE = v);
+            AddVariable("L:S_CDU1_KEY_OVFY, number", v => S_CDU1_KEY_OVFY = v);
+            AddVariable("L:S_CDU1_KEY_CLEAR, number", v => S_CDU1_KEY_CLEAR = v);
+            AddVariable("L:S_FCU_EFIS1_ND_MODE, number", v => FNX320NDmode = v);
+            AddVariable("L:S_FCU_EFIS1_ND_ZOOM, number", v => FNX320NDRange = v);
+            systemlog("FNX3XX Lvars added");
+        }
         /// <summary>
         /// This method unregisters every FNX CDU key variable when that aircraft is unloaded. The
         /// list must match the fields above and the entries in the CDUFNX320 tables. A key left off
@@ -126,25 +179,94 @@ namespace TALVAZA
             RemoveVariable("L:S_CDU1_KEY_SPACE, number");
             RemoveVariable("L:S_CDU1_KEY_OVFY, number");
             RemoveVariable("L:S_CDU1_KEY_CLEAR, number");
+            RemoveVariable("L:S_FCU_EFIS1_ND_MODE, number");
+            RemoveVariable("L:S_FCU_EFIS1_ND_ZOOM, number");
             systemlog("FNX3XX Lvars removed");
         }
         /// <summary>
-        /// PMDG 737 tracks only one variable, so only one is removed here.
+        /// PMDG 737 tracks the EXEC light and the switches that its AP ADDON handlers gate on
+        /// (switch number = ROTOR_BRAKE code / 100).
         /// </summary>
+        private void addPMDG737LvarData()
+        {
+            AddVariable("L:switch_6042_73X, number", ExecLight);
+            AddVariable("L:switch_122_73X, number", v => PMDG737Logo = v);
+            AddVariable("L:switch_124_73X, number", v => PMDG737Beacon = v);
+            AddVariable("L:switch_125_73X, number", v => PMDG737Wing = v);
+            AddVariable("L:switch_113_73X, number", v => PMDG737LandingL = v);
+            AddVariable("L:switch_114_73X, number", v => PMDG737LandingR = v);
+            AddVariable("L:switch_115_73X, number", v => PMDG737RwyL = v);
+            AddVariable("L:switch_116_73X, number", v => PMDG737RwyR = v);
+            AddVariable("L:switch_117_73X, number", v => PMDG737Taxi = v);
+            AddVariable("L:switch_156_73X, number", v => PMDG737AIWing = v);
+            AddVariable("L:switch_157_73X, number", v => PMDG737AIEngL = v);
+            AddVariable("L:switch_158_73X, number", v => PMDG737AIEngR = v);
+            AddVariable("L:switch_135_73X, number", v => PMDG737AIWindow = v);
+            AddVariable("L:switch_140_73X, number", v => PMDG737AIProbeL = v);
+            AddVariable("L:switch_141_73X, number", v => PMDG737AIProbeR = v);
+            systemlog("PMDG737 Lvars added");
+        }
         private void removePMDG737LvarData()
         {
             RemoveVariable("L:switch_6042_73X, number");
+            RemoveVariable("L:switch_122_73X, number");
+            RemoveVariable("L:switch_124_73X, number");
+            RemoveVariable("L:switch_125_73X, number");
+            RemoveVariable("L:switch_113_73X, number");
+            RemoveVariable("L:switch_114_73X, number");
+            RemoveVariable("L:switch_115_73X, number");
+            RemoveVariable("L:switch_116_73X, number");
+            RemoveVariable("L:switch_117_73X, number");
+            RemoveVariable("L:switch_156_73X, number");
+            RemoveVariable("L:switch_157_73X, number");
+            RemoveVariable("L:switch_158_73X, number");
+            RemoveVariable("L:switch_135_73X, number");
+            RemoveVariable("L:switch_140_73X, number");
+            RemoveVariable("L:switch_141_73X, number");
             systemlog("PMDG737 Lvars removed");
+        }
+        private void addPMDG777LvarData()
+        {
+            AddVariable("L:SWITCH_3491_A, number", ExecLight);
+            AddVariable("L:SWITCH_122_A, number", v => PMDG777Strobe = v);
+            AddVariable("L:SWITCH_114_A, number", v => PMDG777Beacon = v);
+            AddVariable("L:SWITCH_115_A, number", v => PMDG777Nav = v);
+            AddVariable("L:SWITCH_117_A, number", v => PMDG777Wing = v);
+            AddVariable("L:SWITCH_116_A, number", v => PMDG777Logo = v);
+            AddVariable("L:SWITCH_119_A, number", v => PMDG777RwyL = v);
+            AddVariable("L:SWITCH_23_A, number", v => PMDG777Land = v);
+            AddVariable("L:SWITCH_121_A, number", v => PMDG777Taxi = v);
+            AddVariable("L:SWITCH_45_A, number", v => PMDG777AIWindow = v);
+            systemlog("PMDG777 Lvars added");
         }
         private void removePMDG777LvarData()
         {
             RemoveVariable("L:SWITCH_3491_A, number");
+            RemoveVariable("L:SWITCH_122_A, number");
+            RemoveVariable("L:SWITCH_114_A, number");
+            RemoveVariable("L:SWITCH_115_A, number");
+            RemoveVariable("L:SWITCH_117_A, number");
+            RemoveVariable("L:SWITCH_116_A, number");
+            RemoveVariable("L:SWITCH_119_A, number");
+            RemoveVariable("L:SWITCH_23_A, number");
+            RemoveVariable("L:SWITCH_121_A, number");
+            RemoveVariable("L:SWITCH_45_A, number");
             systemlog("PMDG777 Lvars removed");
+        }
+        private void addSALTY747LvarData()
+        {
+            AddVariable("L:FMC_EXEC_ACTIVE, number", ExecLight);
+            AddVariable("L:DEICE_Airframe_1, number", v => SALTY747AIWing = v);
+            AddVariable("L:B747_8_MFD_NAV_MODE, number", v => SALTY747NDMode = v);
+            AddVariable("L:B747_8_MFD_Range, number", v => SALTY747NDRange = v);
+            systemlog("SALTY747 Lvars added");
         }
         private void removeSALTY747LvarData()
         {
             RemoveVariable("L:FMC_EXEC_ACTIVE, number");
             RemoveVariable("L:DEICE_Airframe_1, number");
+            RemoveVariable("L:B747_8_MFD_NAV_MODE, number");
+            RemoveVariable("L:B747_8_MFD_Range, number");
             systemlog("SALTY747 Lvars removed");
         }
         /// <summary>
@@ -155,6 +277,12 @@ namespace TALVAZA
         {
             systemlog("INI310 Lvars removed");
         }
+        private void addINI320LvarData()
+        {
+            AddVariable("L:INI_MAP_MODE_CAPT_SWITCH, Number", v => INI320NDMode = v);
+            AddVariable("L:INI_MAP_RANGE_CAPT_SWITCH, Number", v => INI320NDRange = v);
+            systemlog("INI320 Lvars added");
+        }
         private void removeINI320LvarData()
         {
             // The INI320 names use "Number" with a capital N, while the other aircraft use
@@ -164,6 +292,12 @@ namespace TALVAZA
             RemoveVariable("L:INI_MAP_RANGE_CAPT_SWITCH, Number");
             systemlog("INI320 Lvars removed");
         }
+        private void addINI350LvarData()
+        {
+            AddVariable("L:INI_MAP_MODE_CAPT, Number", v => INI350NDMode = v);
+            AddVariable("L:INI_MAP_RANGE_CAPT, Number", v => INI350NDRange = v);
+            systemlog("INI350 Lvars added");
+        }
         private void removeINI350LvarData()
         {
             // INI350 variable names differ from the INI320 ones, as they have no _SWITCH suffix.
@@ -171,6 +305,53 @@ namespace TALVAZA
             RemoveVariable("L:INI_MAP_MODE_CAPT, Number");
             RemoveVariable("L:INI_MAP_RANGE_CAPT, Number");
             systemlog("INI350 Lvars removed");
+        }
+        /// <summary>
+        /// FBW320 and ASOBO320 track the ND knobs that APADDONFBW320 steps.
+        /// </summary>
+        private void addFBW320LvarData()
+        {
+            AddVariable("L:A32NX_EFIS_L_ND_MODE, number", v => FBW320NDmode = v);
+            AddVariable("L:A32NX_EFIS_L_ND_RANGE, number", v => FBW320NDrange = v);
+            systemlog("FBW320 Lvars added");
+        }
+        private void removeFBW320LvarData()
+        {
+            RemoveVariable("L:A32NX_EFIS_L_ND_MODE, number");
+            RemoveVariable("L:A32NX_EFIS_L_ND_RANGE, number");
+            systemlog("FBW320 Lvars removed");
+        }
+        /// <summary>
+        /// FBW380 and ASOBO380 share the A320's ND fields and add the overhead seatbelt switch.
+        /// </summary>
+        private void addFBW380LvarData()
+        {
+            AddVariable("L:A32NX_EFIS_L_ND_MODE, number", v => FBW320NDmode = v);
+            AddVariable("L:A32NX_EFIS_L_ND_RANGE, number", v => FBW320NDrange = v);
+            AddVariable("L:XMLVAR_SWITCH_OVHD_INTLT_SEATBELT_Position, number", v => FBW380Seatbelt = v);
+            systemlog("FBW380 Lvars added");
+        }
+        private void removeFBW380LvarData()
+        {
+            RemoveVariable("L:A32NX_EFIS_L_ND_MODE, number");
+            RemoveVariable("L:A32NX_EFIS_L_ND_RANGE, number");
+            RemoveVariable("L:XMLVAR_SWITCH_OVHD_INTLT_SEATBELT_Position, number");
+            systemlog("FBW380 Lvars removed");
+        }
+        /// <summary>
+        /// HEADWIND330 reads the same ND variables as the FBW A320 into its own fields.
+        /// </summary>
+        private void addHEAD330LvarData()
+        {
+            AddVariable("L:A32NX_EFIS_L_ND_MODE, number", v => HEAD330NDmode = v);
+            AddVariable("L:A32NX_EFIS_L_ND_RANGE, number", v => HEAD330NDrange = v);
+            systemlog("HEADWIND330 Lvars added");
+        }
+        private void removeHEAD330LvarData()
+        {
+            RemoveVariable("L:A32NX_EFIS_L_ND_MODE, number");
+            RemoveVariable("L:A32NX_EFIS_L_ND_RANGE, number");
+            systemlog("HEADWIND330 Lvars removed");
         }
         /// <summary>
         /// LVFR340 has no tracked variables, so this only logs.

@@ -12,7 +12,6 @@ using System.Security.Cryptography;
 using System.Net.NetworkInformation;
 using SharpDX.DirectInput;
 using System.Drawing.Imaging;
-using GlobalMouseEvent;
 using System.Diagnostics.Eventing.Reader;
 using System.IO.Compression;
 using static TALVAZA.MAIN;

@@ -53,6 +53,11 @@ namespace TALVAZA
         private int HEAD330AIWing = 0;
         private int HEAD330NDmode = 0;
         private int HEAD330NDrange = 0;
+        /// <summary>
+        /// The S_CDU1_KEY_* fields hold the last values seen for the matching FNX L:S_CDU1_KEY_*
+        /// variables. CDUFNX320 reads them to compute the next value to write. They are read when
+        /// the press happens, so a stale value gives a stale increment.
+        /// </summary>
         private int S_CDU1_KEY_LSK1L = 0;
         private int S_CDU1_KEY_LSK2L = 0;
         private int S_CDU1_KEY_LSK3L = 0;
@@ -325,8 +330,14 @@ namespace TALVAZA
 
         /// <summary>
         /// Alt and Enter virtual-key codes, used together for a synthesized Alt+Enter.
+        /// VK_MENU is also used as the index for the slot where a Right Alt key would be pressed
+        /// (18), which has no command in either CDU table. Its value 0x12 equals 18.
         /// </summary>
         private const int VK_MENU = 0x12; // Alt key
+        /// <summary>
+        /// This is used as the index for the DIR key (13). Its value 0x0D equals 13, so it fits the
+        /// 1 to 72 sequence.
+        /// </summary>
         private const int VK_RETURN = 0x0D; // Enter key
 
         [DllImport("user32.dll", SetLastError = true)]
