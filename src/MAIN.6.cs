@@ -177,7 +177,7 @@ namespace TALVAZA
     { 23, ("1 (>L:A310_MCDU1_MENU)", "ATC") },
     { 24, ("1 (>L:A310_MCDU1_ENGOUT)", "MENU") },
     { 25, ("1 (>L:A310_MCDU1_PROG)", "AIRPORT") },
-    { 26, ("1 (>L:A310_MCDU1_UARROW", "null") },
+    { 26, ("1 (>L:A310_MCDU1_UARROW)", "null") },
     { 27, ("1 (>L:A310_MCDU1_NEXT)", "PREVPAGE") },
     { 28, ("1 (>L:A310_MCDU1_UP)", "UP") },
     { 29, ("1 (>L:A310_MCDU1_NEXTPAGE)", "NEXTPAGE") },

@@ -232,7 +232,7 @@ namespace TALVAZA
 
             if (PMDG777Land == 100)
             {
-                commands[9] = ("2300 1 + (>K:ROTOR_BRAKE) 2200 1 + (>K:ROTOR_BRAKE) 2400 1 + (>K:ROTOR_BRAKE)", "Land ON");
+                commands[9] = ("2300 1 + (>K:ROTOR_BRAKE) 2200 1 + (>K:ROTOR_BRAKE) 2400 1 + (>K:ROTOR_BRAKE)", "Land OFF");
             }
             else
             {
@@ -356,7 +356,7 @@ namespace TALVAZA
                 ExecuteCalculatorCode(commandToSend);
 
                 // Log the button press and command
-                inputlog($"PMDG777, {commandDescription}");
+                inputlog($"SALTY747, {commandDescription}");
             }
             else
             {
@@ -411,7 +411,7 @@ namespace TALVAZA
                 ExecuteCalculatorCode(commandToSend);
 
                 // Log the button press and command
-                inputlog($"PMDG777, {commandDescription}");
+                inputlog($"SALTY747, {commandDescription}");
             }
             else
             {
@@ -495,7 +495,7 @@ namespace TALVAZA
                 ExecuteCalculatorCode(commandToSend);
 
                 // Log the button press and command
-                inputlog($"PMDG777, {commandDescription}");
+                inputlog($"INI310, {commandDescription}");
             }
             else
             {
@@ -549,7 +549,7 @@ namespace TALVAZA
                 ExecuteCalculatorCode(commandToSend);
 
                 // Log the button press and command
-                inputlog($"PMDG777, {commandDescription}");
+                inputlog($"INI310, {commandDescription}");
             }
             else
             {

@@ -420,7 +420,7 @@ namespace TALVAZA
                 {
 
                     { 3, ("(>K:STROBES_OFF)", "STROBE OFF") },
-                    { 4, ("(>K:BEACOFF_OFF)", "BEACOFF OFF") },
+                    { 4, ("(>K:BEACON_OFF)", "BEACON OFF") },
                     { 5, ("(>K:NAV_LIGHTS_OFF)", "NAV OFF") },
                     { 6, ("1 (>K:WING_LIGHTS_OFF)", "WING OFF") },
                     { 7, ("1 (>K:LOGO_LIGHTS_OFF)", "LOGO OFF") },
@@ -674,8 +674,7 @@ namespace TALVAZA
                 string compositecalc = result.events;
                 string evetnsname = result.evetnsname;
                 ExecuteCalculatorCode(compositecalc);
-                // The log prefix reads "FBW320" even in this A380 handler.
-                inputlog("FBW320, " + evetnsname);
+                inputlog("FBW380, " + evetnsname);
             }
             else
             {

@@ -75,7 +75,7 @@ namespace TALVAZA
                 // invalid-index branch.
                 var (commandCode, message) = action;
                 ExecuteCalculatorCode(commandCode);
-                inputlog("FBW320, " + message);
+                inputlog("FBW380, " + message);
             }
             else
             {
@@ -165,7 +165,7 @@ namespace TALVAZA
             {
                 var (commandCode, message) = action;
                 ExecuteCalculatorCode(commandCode);
-                inputlog("FBW320, " + message);
+                inputlog("HEADWIND330, " + message);
             }
             else
             {
@@ -231,7 +231,7 @@ namespace TALVAZA
             {
                 var (commandCode, message) = action;
                 ExecuteCalculatorCode(commandCode);
-                inputlog("FBW320, " + message);
+                inputlog("HEADWIND330, " + message);
             }
             else
             {
@@ -520,14 +520,14 @@ namespace TALVAZA
             {
                 // The indexer replaces the initializer entry for key 15, and likewise for key 16
                 // below. The actions executed for those keys come from these conditional branches.
-                actions[15] = ("13501 (>K:ROTOR_BRAKE) 13601 (>K:ROTOR_BRAKE) 13801 (>K:ROTOR_BRAKE) 13901 (>K:ROTOR_BRAKE)", "ANTI ICE WINDOW ON");
+                actions[15] = ("13501 (>K:ROTOR_BRAKE) 13601 (>K:ROTOR_BRAKE) 13801 (>K:ROTOR_BRAKE) 13901 (>K:ROTOR_BRAKE)", "ANTI ICE WINDOW OFF");
             } else
             {
                 actions[15] = ("", "");
             }
             if (PMDG737AIProbeL == 100 && PMDG737AIProbeR == 100)
             {
-                actions[16] = ("14000 1 + (>K:ROTOR_BRAKE) 14100 1 + (>K:ROTOR_BRAKE)", "ANTI ICE PROBE ON");
+                actions[16] = ("14000 1 + (>K:ROTOR_BRAKE) 14100 1 + (>K:ROTOR_BRAKE)", "ANTI ICE PROBE OFF");
             }
             else
             {

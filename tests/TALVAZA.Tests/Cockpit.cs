@@ -71,17 +71,28 @@ namespace TALVAZA.Tests
         public void Attach(string panel) => File.AppendAllText(panelsFile, "attach " + panel + "\n");
 
         /// <summary>Presses a button and waits until its handler has run.</summary>
-        public void Press(string panel, int button) => Button("press", panel, button);
+        public void Press(string panel, int button) => Buttons(true, $"press {panel} {button}");
 
-        public void Release(string panel, int button) => Button("release", panel, button);
+        public void Release(string panel, int button) => Buttons(false, $"release {panel} {button}");
 
-        private void Button(string verb, string panel, int button)
+        /// <summary>A press and release read together, as a short tap.</summary>
+        public void Tap(string panel, int button) => Buttons(false, $"press {panel} {button}", $"release {panel} {button}");
+
+        private void Buttons(bool pressed, params string[] lines)
         {
-            string seen = $"Device: {panel}, Button: {button}, Pressed: {verb == "press"}";
+            string[] words = lines.Last().Split(' ');
+            string seen = $"Device: {string.Join(" ", words, 1, words.Length - 2)}, Button: {words.Last()}, Pressed: {pressed}";
             int before = Count(SystemLog, seen);
-            File.AppendAllText(panelsFile, $"{verb} {panel} {button}\n");
+            File.AppendAllText(panelsFile, string.Join("\n", lines) + "\n");
             WaitFor(() => Count(SystemLog, seen) > before);
             Pump(150);
+        }
+
+        /// <summary>Delivers a window message to the form as Windows would.</summary>
+        public void Message(int msg, int wParam)
+        {
+            var message = System.Windows.Forms.Message.Create(Form.Handle, msg, (IntPtr)wParam, IntPtr.Zero);
+            typeof(MAIN).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { message });
         }
 
         /// <summary>Commands printed since the given length of the output.</summary>
