@@ -103,9 +103,10 @@ namespace TALVAZA
             systemlog("FNX3XX Lvars added");
         }
         /// <summary>
-        /// This method unregisters every FNX CDU key variable when that aircraft is unloaded. The
-        /// list must match the fields above and the entries in the CDUFNX320 tables. A key left off
-        /// here stays tracked after the aircraft changes.
+        /// This method unregisters every FNX CDU key variable and the two ND knob variables when
+        /// that aircraft is unloaded. The list must match addFNXLvarData, the S_CDU1_KEY_* fields
+        /// and the entries in the CDUFNX320 tables. A key left off here stays tracked after the
+        /// aircraft changes.
         /// </summary>
         private void removeFNXLvarData()
         {
