@@ -59,7 +59,7 @@ namespace TALVAZA.Tests
         public void Simulator(params string[] lines)
         {
             File.WriteAllLines(simFile, lines);
-            Pump(600);
+            Pump(1000);
         }
 
         public void StopSimulator()
@@ -85,7 +85,7 @@ namespace TALVAZA.Tests
             int before = Count(SystemLog, seen);
             File.AppendAllText(panelsFile, string.Join("\n", lines) + "\n");
             WaitFor(() => Count(SystemLog, seen) > before);
-            Pump(150);
+            Pump(250);
         }
 
         /// <summary>Delivers a window message to the form as Windows would.</summary>
