@@ -646,8 +646,8 @@ namespace TALVAZA
 
 
                 // Indices 18 (VK_MENU) and 26 have entries in commandMap but none in
-                // buttonOffsets. For them, number stays empty and the command sent is a single
-                // space, since both the number and the command text are empty.
+                // buttonOffsets. For them, number stays empty and the command is a single space,
+                // since both the number and the command text are empty, so nothing is sent.
                 string number = "";
                 // Get the offset for the command
                 if (buttonOffsets.TryGetValue(buttonIndex, out var offset))
