@@ -29,7 +29,7 @@ namespace Microsoft.FlightSimulator.SimConnect
     public enum SIMCONNECT_CLIENT_DATA_SET_FLAG { DEFAULT }
     public enum SIMCONNECT_DATATYPE { FLOAT64, STRING256 }
     public enum SIMCONNECT_PERIOD { SECOND }
-    public enum SIMCONNECT_DATA_REQUEST_FLAG { DEFAULT, CHANGED }
+    public enum SIMCONNECT_DATA_REQUEST_FLAG { CHANGED }
 
     public class SIMCONNECT_RECV { }
     public class SIMCONNECT_RECV_OPEN : SIMCONNECT_RECV { }
@@ -37,7 +37,6 @@ namespace Microsoft.FlightSimulator.SimConnect
     public class SIMCONNECT_RECV_SIMOBJECT_DATA : SIMCONNECT_RECV
     {
         public uint dwRequestID;
-        public uint dwDefineID;
         public object[] dwData;
     }
 
@@ -313,7 +312,7 @@ namespace Microsoft.FlightSimulator.SimConnect
             }
             Send(request, data.ToArray(), bytes => OnRecvSimobjectData?.Invoke(this, new SIMCONNECT_RECV_SIMOBJECT_DATA
             {
-                dwRequestID = request.RequestId, dwDefineID = request.DefineId, dwData = new[] { FromBytes(bytes, structs[request.DefineId]) }
+                dwRequestID = request.RequestId, dwData = new[] { FromBytes(bytes, structs[request.DefineId]) }
             }));
         }
 
@@ -328,7 +327,7 @@ namespace Microsoft.FlightSimulator.SimConnect
             byte[] bytes = clientDefinitions[request.DefineId].SelectMany(d => areas[request.Area].Skip((int)d.offset).Take((int)d.size)).ToArray();
             Send(request, bytes, data => OnRecvClientData?.Invoke(this, new SIMCONNECT_RECV_CLIENT_DATA
             {
-                dwRequestID = request.RequestId, dwDefineID = request.DefineId, dwData = new[] { FromBytes(data, structs[request.DefineId]) }
+                dwRequestID = request.RequestId, dwData = new[] { FromBytes(data, structs[request.DefineId]) }
             }));
         }
 
