@@ -186,15 +186,18 @@ namespace TALVAZA
         {
             DEV_BROADCAST_DEVICEINTERFACE dbi = new DEV_BROADCAST_DEVICEINTERFACE();
             dbi.dbcc_size = Marshal.SizeOf(dbi);
-            // 5 selects device-interface broadcasts, and flags 0 send them to a window handle.
+            // 5 selects device-interface broadcasts. Flags 4 (DEVICE_NOTIFY_ALL_INTERFACE_CLASSES) send
+            // those of every class, which the empty class needs, to a window handle.
             dbi.dbcc_devicetype = 5; // DBT_DEVTYP_DEVICEINTERFACE
             dbi.dbcc_classguid = Guid.Empty;  // Empty GUID means we're interested in all device interface changes
 
-            // The unmanaged buffer is not freed here.
+            // Windows copies the filter, so the unmanaged buffer is freed after the call.
             IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(dbi));
             Marshal.StructureToPtr(dbi, buffer, true);
 
-            if (RegisterDeviceNotification(this.Handle, buffer, 0) == IntPtr.Zero)
+            deviceNotificationHandle = RegisterDeviceNotification(this.Handle, buffer, 4);
+            Marshal.FreeHGlobal(buffer);
+            if (deviceNotificationHandle == IntPtr.Zero)
             {
                 MessageBox.Show("Failed to register for device notifications.");
             }
@@ -207,7 +210,13 @@ namespace TALVAZA
         /// </summary>
         private void DetectDevices()
         {
-            // Clear the list before detecting devices to avoid duplicates
+            // Release the panels of the last detection, which ends their polling, and clear the
+            // list before detecting devices to avoid duplicates
+            foreach (var joystick in joysticks)
+            {
+                joystick.Unacquire();
+                joystick.Dispose();
+            }
             joysticks.Clear();
 
             // Get all devices connected to the system
@@ -303,12 +312,12 @@ namespace TALVAZA
         }
 
         /// <summary>
-        /// Reads buffered events from one device every 200 ms with no end and no exit on errors.
+        /// Reads buffered events from one device every 200 ms until the next detection disposes it.
         /// Handlers run on this background task, not the UI thread.
         /// </summary>
         private async Task PollJoystick(Joystick joystick)
         {
-            while (true)
+            while (!joystick.IsDisposed)
             {
                 var state = joystick.GetBufferedData();
                 if (state.Length > 0)
@@ -326,9 +335,8 @@ namespace TALVAZA
 
                         switch (joystick.Information.InstanceName)
                         {
-                            // "PU MCDU" is detected but has no case here, so its buttons reach the
-                            // default branch.
                             case "PU CDU V2":
+                            case "PU MCDU":
                             case "PU FLIGHT COMPUTER":
                                 PerformActionCDUV2(joystick.Information.InstanceName, buttonIndex + 1, isPressed);
                                 break;

@@ -326,25 +326,25 @@ namespace TALVAZA
             {
                 // The current value is placed in front of the RPN expression. For example, mode 2
                 // gives "2 1 - (>L:...)", which writes 1.
-                commands[18] = (SALTY747NDMode.ToString() + " 1 - (>L:B747_8_MFD_NAV_MODE,·Number)", "LEFT KNOB LEFT"); // Left knob decrement
+                commands[18] = (SALTY747NDMode.ToString() + " 1 - (>L:B747_8_MFD_NAV_MODE, Number)", "LEFT KNOB LEFT"); // Left knob decrement
             }
 
             // At the upper bound of 3, key 19 is left out, so the mode never goes past 3.
             if (SALTY747NDMode != 3)
             {
-                commands[19] = (SALTY747NDMode.ToString() + " 1 + (>L:B747_8_MFD_NAV_MODE,·Number)", "LEFT KNOB RIGHT"); // Left knob increment
+                commands[19] = (SALTY747NDMode.ToString() + " 1 + (>L:B747_8_MFD_NAV_MODE, Number)", "LEFT KNOB RIGHT"); // Left knob increment
             }
 
             // Range runs from 0 to 11. Range 11 with an increment would otherwise write 12, so key
             // 22 is skipped at 11 and key 21 is skipped at 0.
             if (SALTY747NDRange != 0)
             {
-                commands[21] = (SALTY747NDRange.ToString() + " 1 - (>L:B747_8_MFD_Range,·Number)", "RIGHT KNOB LEFT"); // Right knob decrement
+                commands[21] = (SALTY747NDRange.ToString() + " 1 - (>L:B747_8_MFD_Range, Number)", "RIGHT KNOB LEFT"); // Right knob decrement
             }
 
             if (SALTY747NDRange != 11)
             {
-                commands[22] = (SALTY747NDRange.ToString() + " 1 + (>L:B747_8_MFD_Range,·Number)", "RIGHT KNOB RIGHT"); // Right knob increment
+                commands[22] = (SALTY747NDRange.ToString() + " 1 + (>L:B747_8_MFD_Range, Number)", "RIGHT KNOB RIGHT"); // Right knob increment
             }
 
             if (commands.TryGetValue(buttonIndex, out var commandInfo))
@@ -467,23 +467,23 @@ namespace TALVAZA
             // Mode is kept within 0 to 3 by leaving out the entry at each end.
             if (SALTY747NDMode != 0)
             {
-                commands[18] = (SALTY747NDMode.ToString() + " 1 - (>L:B747_8_MFD_NAV_MODE,·Number)", "LEFT KNOB LEFT"); // Left knob decrement
+                commands[18] = (SALTY747NDMode.ToString() + " 1 - (>L:B747_8_MFD_NAV_MODE, Number)", "LEFT KNOB LEFT"); // Left knob decrement
             }
 
             if (SALTY747NDMode != 3)
             {
-                commands[19] = (SALTY747NDMode.ToString() + " 1 + (>L:B747_8_MFD_NAV_MODE,·Number)", "LEFT KNOB RIGHT"); // Left knob increment
+                commands[19] = (SALTY747NDMode.ToString() + " 1 + (>L:B747_8_MFD_NAV_MODE, Number)", "LEFT KNOB RIGHT"); // Left knob increment
             }
 
             // Range is kept within 0 to 11 by leaving out the entry at each end.
             if (SALTY747NDRange != 0)
             {
-                commands[21] = (SALTY747NDRange.ToString() + " 1 - (>L:B747_8_MFD_Range,·Number)", "RIGHT KNOB LEFT"); // Right knob decrement
+                commands[21] = (SALTY747NDRange.ToString() + " 1 - (>L:B747_8_MFD_Range, Number)", "RIGHT KNOB LEFT"); // Right knob decrement
             }
 
             if (SALTY747NDRange != 11)
             {
-                commands[22] = (SALTY747NDRange.ToString() + " 1 + (>L:B747_8_MFD_Range,·Number)", "RIGHT KNOB RIGHT"); // Right knob increment
+                commands[22] = (SALTY747NDRange.ToString() + " 1 + (>L:B747_8_MFD_Range, Number)", "RIGHT KNOB RIGHT"); // Right knob increment
             }
 
             if (commands.TryGetValue(buttonIndex, out var commandInfo))
@@ -600,26 +600,26 @@ namespace TALVAZA
             if (INI320NDMode != 0)
             {
                 // For example, mode 3 gives "3 1 - (>L:...)", which writes 2.
-                commands[18] = (INI320NDMode.ToString() + " 1 - (>L:INI_MAP_MODE_CAPT_SWITCH,·Number)", "LEFT KNOB LEFT"); // Left knob decrement
+                commands[18] = (INI320NDMode.ToString() + " 1 - (>L:INI_MAP_MODE_CAPT_SWITCH, Number)", "LEFT KNOB LEFT"); // Left knob decrement
             }
 
             // At 4, key 19 is left out, so the mode stays at 4 or below.
             if (INI320NDMode != 4)
             {
-                commands[19] = (INI320NDMode.ToString() + " 1 + (>L:INI_MAP_MODE_CAPT_SWITCH,·Number)", "LEFT KNOB RIGHT"); // Left knob increment
+                commands[19] = (INI320NDMode.ToString() + " 1 + (>L:INI_MAP_MODE_CAPT_SWITCH, Number)", "LEFT KNOB RIGHT"); // Left knob increment
             }
 
             // Range runs from 0 to 5 on this aircraft, which is a narrower span than the 747's 0
             // to 11.
             if (INI320NDRange != 0)
             {
-                commands[21] = (INI320NDRange.ToString() + " 1 - (>L:INI_MAP_RANGE_CAPT_SWITCH,·Number)", "RIGHT KNOB LEFT"); // Right knob decrement
+                commands[21] = (INI320NDRange.ToString() + " 1 - (>L:INI_MAP_RANGE_CAPT_SWITCH, Number)", "RIGHT KNOB LEFT"); // Right knob decrement
             }
 
             // At 5, key 22 is left out, so the range never goes past 5.
             if (INI320NDRange != 5)
             {
-                commands[22] = (INI320NDRange.ToString() + " 1 + (>L:INI_MAP_RANGE_CAPT_SWITCH,·Number)", "RIGHT KNOB RIGHT"); // Right knob increment
+                commands[22] = (INI320NDRange.ToString() + " 1 + (>L:INI_MAP_RANGE_CAPT_SWITCH, Number)", "RIGHT KNOB RIGHT"); // Right knob increment
             }
 
             if (commands.TryGetValue(buttonIndex, out var commandInfo))

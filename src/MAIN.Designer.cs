@@ -21,6 +21,7 @@ namespace TALVAZA
             if (disposing)
             {
                 simconnect?.Dispose();
+                UnregisterDeviceNotification(deviceNotificationHandle);
                 components?.Dispose();
             }
             base.Dispose(disposing);

@@ -21,6 +21,10 @@ namespace TALVAZA
         /// True while the test button's next click turns the EXEC light on.
         /// </summary>
         private bool execteston = true;
+        /// <summary>
+        /// The device notification registration, unregistered when the form is disposed.
+        /// </summary>
+        private IntPtr deviceNotificationHandle;
 
         public MAIN()
         {

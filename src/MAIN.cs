@@ -467,10 +467,10 @@ namespace TALVAZA
                     { 9, ("0 (>L:LANDING_2_RETRACTED,bool) 0 (>L:LANDING_3_RETRACTED,bool) 0 (>L:LIGHTING_LANDING_2,bool) 0 (>L:LIGHTING_LANDING_3,bool) 0 (>L:LIGHTING_LANDING_1,bool) 0 (>K:LANDING_LIGHTS_ON)", "LANDING ON") },
                     { 10, ("1 (>A:CIRCUIT SWITCH ON:20, Bool)", "TAXI ON") },
                     { 12, ("0 (>L:XMLVAR_SWITCH_OVHD_INTLT_NOSMOKING_POSITION)", "NO SMOKING ON") },
-                    { 13, ("1 (> L:A32NX_BUTTON_OVHD_ANTI_ICE_WING_POSITION,·Bool)", "Anti ice WING ON") },
-                    { 14, ("1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_1_POSITION,·Bool) 1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_2_POSITION,·Bool)", "Anti ice ENGINE ON") },
+                    { 13, ("1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_WING_POSITION, Bool)", "Anti ice WING ON") },
+                    { 14, ("1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_1_POSITION, Bool) 1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_2_POSITION, Bool)", "Anti ice ENGINE ON") },
                     { 15, ("", "Not assigned") },
-                    { 16, ("1 (>L:A32NX_MAN_PITOT_HEAT,·Bool)", "Anti ice PROBE ON") },
+                    { 16, ("1 (>L:A32NX_MAN_PITOT_HEAT, Bool)", "Anti ice PROBE ON") },
                     { 17, ("", "Not Assigned") },
                     { 20, ("", "Not Assigned") }
                 };
@@ -488,33 +488,33 @@ namespace TALVAZA
             }
 
             // ND knob steps are built as RPN from the cached value. With FBW320NDmode = 2, index
-            // 18 sends "2 1 - (>L:A32NX_EFIS_L_ND_MODE,·Number)", which writes 1. At 0 there is no
+            // 18 sends "2 1 - (>L:A32NX_EFIS_L_ND_MODE, Number)", which writes 1. At 0 there is no
             // entry, so the knob cannot go below the first mode and the press is logged as
             // invalid.
             if (FBW320NDmode != 0)
             {
-                buttonEvents[18] = (FBW320NDmode.ToString() + " 1 - (>L:A32NX_EFIS_L_ND_MODE,·Number)", "LEFT KNOB LEFT");
+                buttonEvents[18] = (FBW320NDmode.ToString() + " 1 - (>L:A32NX_EFIS_L_ND_MODE, Number)", "LEFT KNOB LEFT");
             }
 
             // The upper mode bound is 4. With FBW320NDmode = 4, index 19 is left out rather than
             // writing 5.
             if (FBW320NDmode != 4)
             {
-                buttonEvents[19] = (FBW320NDmode.ToString() + " 1 + (>L:A32NX_EFIS_L_ND_MODE,·Number)", "LEFT KNOB RIGHT");
+                buttonEvents[19] = (FBW320NDmode.ToString() + " 1 + (>L:A32NX_EFIS_L_ND_MODE, Number)", "LEFT KNOB RIGHT");
             }
 
             // Range steps use the same "value 1 -" pattern as mode. With FBW320NDrange = 3, index
             // 21 writes 2. At 0 the key is absent.
             if (FBW320NDrange != 0)
             {
-                buttonEvents[21] = (FBW320NDrange.ToString() + " 1 - (>L:A32NX_EFIS_L_ND_RANGE,·Number)", "RIGHT KNOB LEFT");
+                buttonEvents[21] = (FBW320NDrange.ToString() + " 1 - (>L:A32NX_EFIS_L_ND_RANGE, Number)", "RIGHT KNOB LEFT");
             }
             
             // The A320 range tops out at 5. The A380 handler below uses 7 as its bound on the same
             // field.
             if (FBW320NDrange != 5)
             {
-                buttonEvents[22] = (FBW320NDrange.ToString() + " 1 + (>L:A32NX_EFIS_L_ND_RANGE,·Number)", "RIGHT KNOB RIGHT");
+                buttonEvents[22] = (FBW320NDrange.ToString() + " 1 + (>L:A32NX_EFIS_L_ND_RANGE, Number)", "RIGHT KNOB RIGHT");
             }
 
             // The written value comes from the cached field, not from the live L:var. If the cache
@@ -548,9 +548,9 @@ namespace TALVAZA
                 { 8, ("0 (>A:CIRCUIT SWITCH ON:21, Bool) 0 (>A:CIRCUIT SWITCH ON:22, Bool)", "RWY OFF") },
                 { 10, ("0 (>A:CIRCUIT SWITCH ON:20, Bool)", "TAXI OFF") },
                 { 12, ("2 (>L:XMLVAR_SWITCH_OVHD_INTLT_NOSMOKING_POSITION)", "NO SMOKING OFF") },
-                { 14, ("0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_1_POSITION,·Bool) 0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_2_POSITION,·Bool)", "Anti ice ENGINE OFF") },
+                { 14, ("0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_1_POSITION, Bool) 0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_2_POSITION, Bool)", "Anti ice ENGINE OFF") },
                 { 15, ("", "Not Assigned") },
-                { 16, ("0 + (>L:A32NX_MAN_PITOT_HEAT,·Bool)", "Anti ice PROBE OFF") }
+                { 16, ("0 (>L:A32NX_MAN_PITOT_HEAT, Bool)", "Anti ice PROBE OFF") }
             };
 
             // Landing-light release depends on whether button 10 is currently held. The only
@@ -567,7 +567,7 @@ namespace TALVAZA
 
             // The release toggle is added only when the cached state is 1. Any other value maps
             // index 11 to an empty command with an empty label.
-            if (HEAD320Seatbelt == 1)
+            if (FBW320Seatbelt == 1)
             {
                 buttonEvents[11] = ("(>K:CABIN_SEATBELTS_ALERT_SWITCH_TOGGLE)", "Seatbelt OFF");
             }
@@ -608,8 +608,8 @@ namespace TALVAZA
                     { 9, ("0 (>L:LANDING_2_RETRACTED,bool) 0 (>L:LANDING_3_RETRACTED,bool) 0 (>L:LIGHTING_LANDING_2,bool) 0 (>L:LIGHTING_LANDING_3,bool) 0 (>L:LIGHTING_LANDING_1,bool) 0 (>K:LANDING_LIGHTS_ON)", "LANDING ON") },
                     { 10, ("1 (>A:CIRCUIT SWITCH ON:20, Bool)", "TAXI ON") },
                     { 12, ("0 (>L:XMLVAR_SWITCH_OVHD_INTLT_NOSMOKING_POSITION)", "NO MOBILE ON") },
-                    { 13, ("1 (> L:A32NX_BUTTON_OVHD_ANTI_ICE_WING_POSITION,·Bool)", "Anti ice WING ON") },
-                    { 14, ("1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_1_POSITION,·Bool) 1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_2_POSITION,·Bool) 1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_3_POSITION,·Bool) 1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_4_POSITION,·Bool)", "Anti ice ENGINE ON") },
+                    { 13, ("1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_WING_POSITION, Bool)", "Anti ice WING ON") },
+                    { 14, ("1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_1_POSITION, Bool) 1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_2_POSITION, Bool) 1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_3_POSITION, Bool) 1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_4_POSITION, Bool)", "Anti ice ENGINE ON") },
                     { 15, ("", "Not assigned") },
                     { 16, ("", "Not Assigned") },
                     { 17, ("", "Not Assigned") },
@@ -632,26 +632,26 @@ namespace TALVAZA
             // entry is omitted.
             if (FBW320NDmode != 0)
             {
-                buttonEvents[18] = (FBW320NDmode.ToString() + " 1 - (>L:A32NX_EFIS_L_ND_MODE,·Number)", "LEFT KNOB LEFT");
+                buttonEvents[18] = (FBW320NDmode.ToString() + " 1 - (>L:A32NX_EFIS_L_ND_MODE, Number)", "LEFT KNOB LEFT");
             }
 
             // The mode upper bound is 4, the same as the A320.
             if (FBW320NDmode != 4)
             {
-                buttonEvents[19] = (FBW320NDmode.ToString() + " 1 + (>L:A32NX_EFIS_L_ND_MODE,·Number)", "LEFT KNOB RIGHT");
+                buttonEvents[19] = (FBW320NDmode.ToString() + " 1 + (>L:A32NX_EFIS_L_ND_MODE, Number)", "LEFT KNOB RIGHT");
             }
 
             // With FBW320NDrange = 6, index 21 writes 5. At 0 the entry is omitted.
             if (FBW320NDrange != 0)
             {
-                buttonEvents[21] = (FBW320NDrange.ToString() + " 1 - (>L:A32NX_EFIS_L_ND_RANGE,·Number)", "RIGHT KNOB LEFT");
+                buttonEvents[21] = (FBW320NDrange.ToString() + " 1 - (>L:A32NX_EFIS_L_ND_RANGE, Number)", "RIGHT KNOB LEFT");
             }
 
             // The A380 range upper bound is 7. With FBW320NDrange = 7, index 22 is absent, and a
             // press there is logged as invalid.
             if (FBW320NDrange != 7)
             {
-                buttonEvents[22] = (FBW320NDrange.ToString() + " 1 + (>L:A32NX_EFIS_L_ND_RANGE,·Number)", "RIGHT KNOB RIGHT");
+                buttonEvents[22] = (FBW320NDrange.ToString() + " 1 + (>L:A32NX_EFIS_L_ND_RANGE, Number)", "RIGHT KNOB RIGHT");
             }
             
             

@@ -27,7 +27,7 @@ namespace TALVAZA
         { 8, ("0 (>A:CIRCUIT SWITCH ON:21, Bool) 0 (>A:CIRCUIT SWITCH ON:22, Bool)", "RWY OFF") },
         { 10, ("0 (>A:CIRCUIT SWITCH ON:20, Bool)", "TAXI OFF") },
         { 12, ("2 (>L:XMLVAR_SWITCH_OVHD_INTLT_NOSMOKING_POSITION)", "NO MOBILE OFF") },
-        { 14, ("0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_1_POSITION,·Bool) 0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_2_POSITION,·Bool) 0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_3_POSITION,·Bool) 0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_4_POSITION,·Bool)", "Anti ice ENGINE OFF") },
+        { 14, ("0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_1_POSITION, Bool) 0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_2_POSITION, Bool) 0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_3_POSITION, Bool) 0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_ENG_4_POSITION, Bool)", "Anti ice ENGINE OFF") },
         { 15, ("", "Not Assigned") },
         { 16, ("", "Not Assigned") }
     };
@@ -108,7 +108,7 @@ namespace TALVAZA
         { 12, ("0 (>L:XMLVAR_SWITCH_OVHD_INTLT_NOSMOKING_POSITION)", "NO SMOKING ON") },
         { 14, ("1 (>K:ANTI_ICE_SET_ENG1) 1 (>K:ANTI_ICE_SET_ENG2)", "Anti ice ENGINE ON") },
         { 15, ("", "Not assigned") },
-        { 16, ("1 (>L:A32NX_MAN_PITOT_HEAT,·Bool)", "Anti ice PROBE ON") },
+        { 16, ("1 (>L:A32NX_MAN_PITOT_HEAT, Bool)", "Anti ice PROBE ON") },
         { 17, ("", "Not Assigned") },
         { 20, ("", "Not Assigned") },
     };
@@ -130,23 +130,23 @@ namespace TALVAZA
                 // The ND mode is written as current value minus one in RPN. For example, mode 3
                 // produces "3 1 - (>L:...)", which writes 2. The guard keeps the result at or
                 // above 0. At 0 the key is left out, and the press is logged as invalid.
-                actions[18] = ($"{HEAD330NDmode} 1 - (>L:A32NX_EFIS_L_ND_MODE,·Number)", "LEFT KNOB LEFT");
+                actions[18] = ($"{HEAD330NDmode} 1 - (>L:A32NX_EFIS_L_ND_MODE, Number)", "LEFT KNOB LEFT");
             }
             // The upper limit for mode is 4. At mode 4, key 19 is absent, so the value never goes
             // past 4.
             if (HEAD330NDmode != 4)
             {
-                actions[19] = ($"{HEAD330NDmode} 1 + (>L:A32NX_EFIS_L_ND_MODE,·Number)", "LEFT KNOB RIGHT");
+                actions[19] = ($"{HEAD330NDmode} 1 + (>L:A32NX_EFIS_L_ND_MODE, Number)", "LEFT KNOB RIGHT");
             }
             // The range knob has the same pattern with limits 0 to 5. For example, range 5 with
             // key 21 gives "5 1 -", which writes 4.
             if (HEAD330NDrange != 0)
             {
-                actions[21] = ($"{HEAD330NDrange} 1 - (>L:A32NX_EFIS_L_ND_RANGE,·Number)", "RIGHT KNOB LEFT");
+                actions[21] = ($"{HEAD330NDrange} 1 - (>L:A32NX_EFIS_L_ND_RANGE, Number)", "RIGHT KNOB LEFT");
             }
             if (HEAD330NDrange != 5)
             {
-                actions[22] = ($"{HEAD330NDrange} 1 + (>L:A32NX_EFIS_L_ND_RANGE,·Number)", "RIGHT KNOB RIGHT");
+                actions[22] = ($"{HEAD330NDrange} 1 + (>L:A32NX_EFIS_L_ND_RANGE, Number)", "RIGHT KNOB RIGHT");
             }
 
             // Aksi berdasarkan AIWing
@@ -190,10 +190,10 @@ namespace TALVAZA
         { 8, ("0 (>A:CIRCUIT SWITCH ON:21, Bool) 0 (>A:CIRCUIT SWITCH ON:22, Bool)", "RWY OFF") },
         { 10, ("0 (>A:CIRCUIT SWITCH ON:20, Bool)", "TAXI OFF") },
         { 12, ("2 (>L:XMLVAR_SWITCH_OVHD_INTLT_NOSMOKING_POSITION)", "NO SMOKING OFF") },
-        { 13, ("0 (> L:A32NX_BUTTON_OVHD_ANTI_ICE_WING_POSITION,·Bool)", "Anti ice WING OFF") },
+        { 13, ("0 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_WING_POSITION, Bool)", "Anti ice WING OFF") },
         { 14, ("0 (>K:ANTI_ICE_SET_ENG1) 0 (>K:ANTI_ICE_SET_ENG2)", "Anti ice ENGINE OFF") },
         { 15, ("", "Not Assigned") },
-        { 16, ("0 + (>L:A32NX_MAN_PITOT_HEAT,·Bool)", "Anti ice PROBE OFF") }
+        { 16, ("0 (>L:A32NX_MAN_PITOT_HEAT, Bool)", "Anti ice PROBE OFF") }
     };
             // Aksi khusus berdasarkan kondisi tertentu
             if (buttonStates.ContainsKey(10) && buttonStates[10])
@@ -258,7 +258,7 @@ namespace TALVAZA
         { 6, ("1 (>L:S_OH_EXT_LT_WING)", "WING ON") },
         { 7, ("2 (>L:S_OH_EXT_LT_NAV_LOGO)", "LOGO ON") },
         { 8, ("1 (>L:S_OH_EXT_LT_RWY_TURNOFF)", "RWY ON") },
-        { 9, ("2 (>L:S_OH_EXT_LT_LANDING_L,·number) 2 (>L:S_OH_EXT_LT_LANDING_R,·number) 2 (>L:S_OH_EXT_LT_NOSE,·number)", "LANDING ON") },
+        { 9, ("2 (>L:S_OH_EXT_LT_LANDING_L, number) 2 (>L:S_OH_EXT_LT_LANDING_R, number) 2 (>L:S_OH_EXT_LT_NOSE, number)", "LANDING ON") },
         { 10, ("1 (>L:S_OH_EXT_LT_NOSE, number)", "TAXI ON") },
         { 11, ("1 (>L:S_OH_SIGNS)", "SEAT BELTS ON") },
         { 12, ("2 (>L:S_OH_SIGNS_SMOKING)", "NO SMOKING ON") },
@@ -276,21 +276,21 @@ namespace TALVAZA
             {
                 // The ND mode decrement is clamped to 0 through 4 by leaving the key out at the
                 // limit. For example, mode 1 produces "1 1 -", which writes 0.
-                actions[18] = ($"{FNX320NDmode} 1 - (>L:S_FCU_EFIS1_ND_MODE,·number)", "LEFT KNOB LEFT");
+                actions[18] = ($"{FNX320NDmode} 1 - (>L:S_FCU_EFIS1_ND_MODE, number)", "LEFT KNOB LEFT");
             }
             if (FNX320NDmode != 4)
             {
-                actions[19] = ($"{FNX320NDmode} 1 + (>L:S_FCU_EFIS1_ND_MODE,·number)", "LEFT KNOB RIGHT");
+                actions[19] = ($"{FNX320NDmode} 1 + (>L:S_FCU_EFIS1_ND_MODE, number)", "LEFT KNOB RIGHT");
             }
             if (FNX320NDRange != 0)
             {
-                actions[21] = ($"{FNX320NDRange} 1 - (>L:S_FCU_EFIS1_ND_ZOOM,·number)", "RIGHT KNOB LEFT");
+                actions[21] = ($"{FNX320NDRange} 1 - (>L:S_FCU_EFIS1_ND_ZOOM, number)", "RIGHT KNOB LEFT");
             }
             // The zoom increment stops at 5. For example, zoom 4 produces "4 1 +", which writes 5,
             // and after that key 22 is absent.
             if (FNX320NDRange != 5)
             {
-                actions[22] = ($"{FNX320NDRange} 1 + (>L:S_FCU_EFIS1_ND_ZOOM,·number)", "RIGHT KNOB RIGHT");
+                actions[22] = ($"{FNX320NDRange} 1 + (>L:S_FCU_EFIS1_ND_ZOOM, number)", "RIGHT KNOB RIGHT");
             }
 
             // Melakukan aksi berdasarkan buttonIndex
@@ -320,7 +320,7 @@ namespace TALVAZA
         { 6, ("0 (>L:S_OH_EXT_LT_WING)", "WING OFF") },
         { 8, ("0 (>L:S_OH_EXT_LT_RWY_TURNOFF)", "RWY OFF") },
         { 10, ("0 (>L:S_OH_EXT_LT_NOSE, number)", "TAXI OFF") },
-        { 11, ("0 (> L:S_OH_SIGNS)", "SEAT BELTS OFF") },
+        { 11, ("0 (>L:S_OH_SIGNS)", "SEAT BELTS OFF") },
         { 12, ("0 (>L:S_OH_SIGNS_SMOKING)", "NO SMOKING OFF") },
         { 13, ("0 (>L:S_OH_PNEUMATIC_WING_ANTI_ICE)", "Anti ice WING OFF") },
         { 14, ("0 (>L:S_OH_PNEUMATIC_ENG1_ANTI_ICE) 0 (>L:S_OH_PNEUMATIC_ENG2_ANTI_ICE)", "Anti ice ENGINE OFF") },
@@ -346,11 +346,11 @@ namespace TALVAZA
             // (taxi) is held and 0 when it is not.
             if (buttonStates.ContainsKey(10) && buttonStates[10])
             {
-                actions[9] = ("0 (> L:S_OH_EXT_LT_LANDING_L,·number) 0 (> L:S_OH_EXT_LT_LANDING_R,·number) 1 (>L:S_OH_EXT_LT_NOSE, number)", "LANDING OFF - Taxi Light ON");
+                actions[9] = ("0 (>L:S_OH_EXT_LT_LANDING_L, number) 0 (>L:S_OH_EXT_LT_LANDING_R, number) 1 (>L:S_OH_EXT_LT_NOSE, number)", "LANDING OFF - Taxi Light ON");
             }
             else
             {
-                actions[9] = ("0 (> L:S_OH_EXT_LT_LANDING_L,·number) 0 (> L:S_OH_EXT_LT_LANDING_R,·number) 0 (>L:S_OH_EXT_LT_NOSE, number)", "LANDING OFF - Taxi Light OFF");
+                actions[9] = ("0 (>L:S_OH_EXT_LT_LANDING_L, number) 0 (>L:S_OH_EXT_LT_LANDING_R, number) 0 (>L:S_OH_EXT_LT_NOSE, number)", "LANDING OFF - Taxi Light OFF");
             }
 
 

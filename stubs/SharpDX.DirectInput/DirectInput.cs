@@ -6,7 +6,8 @@
 //   press <panel name> <n>      button n (1-based) goes down
 //   release <panel name> <n>    button n goes up
 // A joystick returns the events of its panel appended since its last read (the first read:
-// since Acquire), at most BufferSize of them; the rest overflow and are lost.
+// since Acquire), at most BufferSize of them; the rest overflow and are lost. Unacquired, it
+// reads nothing and throws, as a device does.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,9 +83,9 @@ namespace SharpDX.DirectInput
         }
     }
 
-    public class Joystick
+    public class Joystick : IDisposable
     {
-        private int position;
+        private int position = -1;
 
         public Joystick(DirectInput directInput, Guid deviceGuid)
         {
@@ -100,8 +101,22 @@ namespace SharpDX.DirectInput
             position = DirectInput.ReadLines().Length;
         }
 
+        public void Unacquire()
+        {
+            position = -1;
+        }
+
+        public bool IsDisposed { get; private set; }
+
+        public void Dispose()
+        {
+            IsDisposed = true;
+        }
+
         public JoystickUpdate[] GetBufferedData()
         {
+            if (position < 0)
+                throw new InvalidOperationException("The device is not acquired.");
             string[] lines = DirectInput.ReadLines();
             var updates = new List<JoystickUpdate>();
             for (int i = position; i < lines.Length; i++)

@@ -60,8 +60,18 @@ namespace TALVAZA.Tests
                 int before = cockpit.Sent.Length;
                 cockpit.Press(Cockpit.ADDON, 18);
                 cockpit.Press(Cockpit.ADDON, 19);
-                Assert.Equal(new[] { "HW.Exe.2 1 - (>L:A32NX_EFIS_L_ND_MODE,·Number)", "HW.Exe.2 1 + (>L:A32NX_EFIS_L_ND_MODE,·Number)" },
+                Assert.Equal(new[] { "HW.Exe.2 1 - (>L:A32NX_EFIS_L_ND_MODE, Number)", "HW.Exe.2 1 + (>L:A32NX_EFIS_L_ND_MODE, Number)" },
                     cockpit.SentSince(before));
+
+                cockpit.Simulator("TITLE=Salty 747-8", "L:B747_8_MFD_Range=4");
+                cockpit.WaitFor(() => cockpit.Label == "SALTY747");
+                before = cockpit.Sent.Length;
+                cockpit.Press(Cockpit.ADDON, 22);
+                cockpit.Simulator("TITLE=iniBuilds A320neo V2", "L:INI_MAP_MODE_CAPT_SWITCH=3");
+                cockpit.WaitFor(() => cockpit.Label == "INI320");
+                cockpit.Press(Cockpit.ADDON, 18);
+                Assert.Equal(new[] { "HW.Exe.4 1 + (>L:B747_8_MFD_Range, Number)", "HW.Exe.3 1 - (>L:INI_MAP_MODE_CAPT_SWITCH, Number)" },
+                    cockpit.SentSince(before).Where(c => c.StartsWith("HW.Exe.")));
 
                 cockpit.Simulator("TITLE=FlyByWire A320neo", "L:A32NX_EFIS_L_ND_MODE=0", "L:A32NX_EFIS_L_ND_RANGE=5");
                 before = cockpit.Sent.Length;

@@ -12,8 +12,10 @@ namespace TALVAZA.Tests
                 int before = cockpit.Sent.Length;
                 cockpit.Press(Cockpit.ADDON, 3);
                 cockpit.Release(Cockpit.ADDON, 3);
+                cockpit.Press(Cockpit.ADDON, 13);
                 cockpit.Press(Cockpit.ADDON, 30);
-                Assert.Equal(new[] { "HW.Exe.1 (>K:STROBES_ON)", "HW.Exe.0 (>K:STROBES_OFF)" }, cockpit.SentSince(before));
+                Assert.Equal(new[] { "HW.Exe.1 (>K:STROBES_ON)", "HW.Exe.0 (>K:STROBES_OFF)", "HW.Exe.1 (>L:A32NX_BUTTON_OVHD_ANTI_ICE_WING_POSITION, Bool)" },
+                    cockpit.SentSince(before));
                 Assert.Contains("FBW320, STROBE ON", cockpit.InputLog);
                 Assert.Contains("FBW320, STROBE OFF", cockpit.InputLog);
                 Assert.EndsWith("Invalid button index or no command associated.\n", cockpit.InputLog);

@@ -27,12 +27,21 @@ namespace TALVAZA.Tests
             using (var cockpit = new Cockpit(new[] { "TITLE=FlyByWire A320neo" }, Cockpit.CDU))
             {
                 cockpit.Attach(Cockpit.AP);
+                cockpit.Attach("PU MCDU");
                 cockpit.Message(0x0219, 0x0007); // DBT_DEVNODES_CHANGED: no detection
                 Assert.Equal(Color.Red, cockpit.Colour("detectapmain"));
 
                 cockpit.Message(0x0219, 0x8000); // DBT_DEVICEARRIVAL
                 Assert.Equal(Color.GreenYellow, cockpit.Colour("detectapmain"));
                 Assert.Contains("Device detected: PU AUTOPILOT", cockpit.SystemLog);
+
+                // The panel found before is polled once, not once per detection, and the MCDU
+                // reaches the CDU table.
+                int before = cockpit.Sent.Length;
+                cockpit.Press(Cockpit.CDU, 43);
+                cockpit.Press("PU MCDU", 44);
+                Cockpit.Pump(500);
+                Assert.Equal(new[] { "HW.Exe.(>H:A320_Neo_CDU_1_BTN_A)", "HW.Exe.(>H:A320_Neo_CDU_1_BTN_B)" }, cockpit.SentSince(before));
             }
         }
 
