@@ -6,8 +6,8 @@
 //   press <panel name> <n>      button n (1-based) goes down
 //   release <panel name> <n>    button n goes up
 // A joystick returns the events of its panel appended since its last read (the first read:
-// since Acquire), at most BufferSize of them; the rest overflow and are lost. Unacquired, it
-// reads nothing and throws, as a device does.
+// since Acquire), at most BufferSize of them; the rest overflow and are lost. Unacquired,
+// its reads throw, as a device's do.
 using System;
 using System.Collections.Generic;
 using System.IO;
