@@ -364,9 +364,7 @@ namespace TALVAZA
         /// <summary>
         /// The button index is a fixed keypad layout shared by every CDU handler. 1 to 6 are the
         /// left line-select keys and 7 to 12 the right ones, followed by the function keys, arrows,
-        /// digits, letters and the bottom row, up to 72. Slot 13 is written as VK_RETURN (0x0D) and
-        /// slot 18 as VK_MENU (0x12). These are the same integers 13 and 18 that their neighbours
-        /// would use, so the sequence has no gaps or duplicates.
+        /// digits, letters and the bottom row, up to 72, with no gaps or duplicates.
         /// </summary>
         public void CDUFBW320(int buttonIndex)
         {
@@ -385,12 +383,12 @@ namespace TALVAZA
                 {10,("(>H:A320_Neo_CDU_1_BTN_R4)", "R4")},
                 {11,("(>H:A320_Neo_CDU_1_BTN_R5)", "R5")},
                 {12,("(>H:A320_Neo_CDU_1_BTN_R6)", "R6")},
-                {VK_RETURN,("(>H:A320_Neo_CDU_1_BTN_DIR)", "DIR")},
+                {13,("(>H:A320_Neo_CDU_1_BTN_DIR)", "DIR")},
                 {14,("(>H:A320_Neo_CDU_1_BTN_PROG)", "PROG")},
                 {15,("(>H:A320_Neo_CDU_1_BTN_PERF)", "PERF") },
                 {16,("(>H:A320_Neo_CDU_1_BTN_INIT)", "INIT")},
                 {17,("(>H:A320_Neo_CDU_1_BTN_DATA)", "DATA")},
-                {VK_MENU,("", "null")},
+                {18,("", "null")},
                 {19,("(>H:A320_Neo_CDU_1_BTN_FPLN)", "FPLN")},
                 {20,("(>H:A320_Neo_CDU_1_BTN_RAD)", "RAD")},
                 {21,("(>H:A320_Neo_CDU_1_BTN_FUEL)", "FUEL")},
@@ -500,12 +498,12 @@ namespace TALVAZA
                 {10,("(>L:S_CDU1_KEY_LSK4R)", "R4")},
                 {11,("(>L:S_CDU1_KEY_LSK5R)", "R5")},
                 {12,("(>L:S_CDU1_KEY_LSK6R)", "R6")},
-                {VK_RETURN,("(>L:S_CDU1_KEY_DIR)", "DIR")},
+                {13,("(>L:S_CDU1_KEY_DIR)", "DIR")},
                 {14,("(>L:S_CDU1_KEY_PROG)", "PROG")},
                 {15,("(>L:S_CDU1_KEY_PERF)", "PERF") },
                 {16,("(>L:S_CDU1_KEY_INIT)", "INIT")},
                 {17,("(>L:S_CDU1_KEY_DATA)", "DATA")},
-                {VK_MENU,("", "")},
+                {18,("", "")},
                 {19,("(>L:S_CDU1_KEY_FPLN)", "FPLN")},
                 {20,("(>L:S_CDU1_KEY_RAD_NAV)", "RAD_NAV")},
                 {21,("(>L:S_CDU1_KEY_FUEL_PRED)", "FUEL_PRED")},
@@ -577,7 +575,7 @@ namespace TALVAZA
                 { 10, S_CDU1_KEY_LSK4R },
                 { 11, S_CDU1_KEY_LSK5R },
                 { 12, S_CDU1_KEY_LSK6R },
-                { VK_RETURN, S_CDU1_KEY_DIR },
+                { 13, S_CDU1_KEY_DIR },
                 { 14, S_CDU1_KEY_PROG },
                 { 15, S_CDU1_KEY_PERF },
                 { 16, S_CDU1_KEY_INIT },
@@ -645,7 +643,7 @@ namespace TALVAZA
                 string label = commandInfo.label;
 
 
-                // Indices 18 (VK_MENU) and 26 have entries in commandMap but none in
+                // Indices 18 and 26 have entries in commandMap but none in
                 // buttonOffsets. For them, number stays empty and the command is a single space,
                 // since both the number and the command text are empty, so nothing is sent.
                 string number = "";
@@ -656,7 +654,7 @@ namespace TALVAZA
                     // not as a fixed 1. Example: if S_CDU1_KEY_A holds 4, button 43 writes "6
                     // (>L:S_CDU1_KEY_A)". The stepped value lets repeated presses of the same key
                     // each change the variable.
-                    number = (offset + 0x02).ToString();
+                    number = (offset + 2).ToString();
                 }
 
                 // Execute the command and log the event

@@ -330,14 +330,8 @@ namespace TALVAZA
 
         /// <summary>
         /// Alt and Enter virtual-key codes, used together for a synthesized Alt+Enter.
-        /// VK_MENU is also used as the index for the slot where a Right Alt key would be pressed
-        /// (18), which has no command in either CDU table. Its value 0x12 equals 18.
         /// </summary>
         private const int VK_MENU = 0x12; // Alt key
-        /// <summary>
-        /// This is used as the index for the DIR key (13). Its value 0x0D equals 13, so it fits the
-        /// 1 to 72 sequence.
-        /// </summary>
         private const int VK_RETURN = 0x0D; // Enter key
 
         [DllImport("user32.dll", SetLastError = true)]
