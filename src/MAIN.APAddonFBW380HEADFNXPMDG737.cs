@@ -114,9 +114,9 @@ namespace TALVAZA
     };
 
             // Aksi khusus berdasarkan kondisi tertentu
-            if (HEAD320Seatbelt == 0)
+            if (HEAD330Seatbelt == 0)
             {
-                // The seatbelt toggle is sent only when HEAD320Seatbelt is 0, so that an ON press
+                // The seatbelt toggle is sent only when HEAD330Seatbelt is 0, so that an ON press
                 // cannot switch an already-lit sign off.
                 actions[11] = ("(>K:CABIN_SEATBELTS_ALERT_SWITCH_TOGGLE)", "Seatbelt ON");
             }
@@ -208,7 +208,7 @@ namespace TALVAZA
                 actions[9] = ("2 (>L:LANDING_2_RETRACTED,bool) 2 (>L:LANDING_3_RETRACTED,bool) 2 (>L:LIGHTING_LANDING_2,bool) 2 (>L:LIGHTING_LANDING_3,bool) 0 (>K:LANDING_LIGHTS_OFF) 2 (>L:LIGHTING_LANDING_1,bool)", "LANDING OFF - Taxi Light OFF");
             }
             // Aksi berdasarkan kondisi tertentu
-            if (HEAD320Seatbelt == 1)
+            if (HEAD330Seatbelt == 1)
             {
                 actions[11] = ("(>K:CABIN_SEATBELTS_ALERT_SWITCH_TOGGLE)", "Seatbelt OFF");
             }

@@ -40,8 +40,8 @@ namespace TALVAZA
             if (PMDG777Strobe == 0)
             {
                 // Assigning through the indexer adds the key or replaces an initializer entry.
-                // That is why keys 5 and 8 above never reach the simulator: lines 59 and 86
-                // overwrite them before the lookup.
+                // That is why keys 5 and 8 above never reach the simulator: the Nav and RwyL
+                // checks below overwrite them before the lookup.
                 commands[3] = ("12200 1 + (>K:ROTOR_BRAKE)", "STROBE ON");
             }
             else

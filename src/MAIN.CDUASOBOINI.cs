@@ -97,11 +97,11 @@ namespace TALVAZA
             // so they take this branch and never reach the invalid-index message.
             if (buttonCommandMapping.TryGetValue(buttonIndex, out var result))
             {
-                string urn = result.command;
+                string command = result.command;
                 string name = result.displayName;
                 // The command is sent before the log line is written. If sending throws, the press
                 // is not logged.
-                ExecuteCalculatorCode(urn);
+                ExecuteCalculatorCode(command);
                 // The log prefix names the aircraft table, so a log line shows which mapping
                 // handled the press.
                 inputlog(" ASOBO737M, " + name);
@@ -229,10 +229,10 @@ namespace TALVAZA
             // Rows whose command is an empty string are found here like any other row.
             if (buttonCommandMapping.TryGetValue(buttonIndex, out var result))
             {
-                string urn = result.command;
+                string command = result.command;
                 string name = result.displayName;
                 // The send happens before logging, the same as in the other keypad methods.
-                ExecuteCalculatorCode(urn);
+                ExecuteCalculatorCode(command);
                 // Log lines for this table carry this prefix and the display name, not the command
                 // text.
                 inputlog(" INI310, " + name);
@@ -344,11 +344,11 @@ namespace TALVAZA
             // present.
             if (buttonCommandMapping.TryGetValue(buttonIndex, out var result))
             {
-                string urn = result.command;
+                string command = result.command;
                 string name = result.displayName;
                 // The empty-command rows at 18 and 26 are passed through here unchanged, the same
                 // as a real command.
-                ExecuteCalculatorCode(urn);
+                ExecuteCalculatorCode(command);
                 // Lines from this table are logged with the INI320 prefix.
                 inputlog(" INI320, " + name);
 

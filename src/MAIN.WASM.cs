@@ -145,7 +145,7 @@ namespace TALVAZA
         private void simconnect_OnRecvSimobjectData(SimConnect sender, SIMCONNECT_RECV_SIMOBJECT_DATA data)
         {
             var aircraft = (AircraftData)data.dwData[0];
-            FBW320Seatbelt = HEAD320Seatbelt = (int)aircraft.seatbelts;
+            FBW320Seatbelt = HEAD330Seatbelt = (int)aircraft.seatbelts;
             FBW380AIWing = HEAD330AIWing = (int)aircraft.structuralDeice;
             loadedplane = aircraft.title;
             loadedplanelabel.Text = PlaneLabel(loadedplane);

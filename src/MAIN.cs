@@ -49,7 +49,7 @@ namespace TALVAZA
         private int FBW320Seatbelt = 0;
         private int FBW380Seatbelt = 0;
         private int FBW380AIWing = 0;
-        private int HEAD320Seatbelt = 0;
+        private int HEAD330Seatbelt = 0;
         private int HEAD330AIWing = 0;
         private int HEAD330NDmode = 0;
         private int HEAD330NDrange = 0;
