@@ -1,7 +1,5 @@
-using Microsoft.FlightSimulator.SimConnect;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SharpDX.DirectInput;
 
 namespace TALVAZA
 {

@@ -1,21 +1,5 @@
-using Microsoft.FlightSimulator.SimConnect;
 using System.Windows.Forms;
-using System.Management;
-using System.Linq.Expressions;
 using System.Collections.Generic;
-using System.IO.Ports;
-using System.Net.Http;
-using System.Windows.Forms.VisualStyles;
-using System.Security.Policy;
-using System.Security.Cryptography;
-
-using System.Net.NetworkInformation;
-using SharpDX.DirectInput;
-using System.Drawing.Imaging;
-using System.Diagnostics.Eventing.Reader;
-using System.IO.Compression;
-using static TALVAZA.MAIN;
-using System.Security;
 
 namespace TALVAZA
 {

@@ -1,16 +1,11 @@
-using Microsoft.Win32;
 using SharpDX.DirectInput;
 using System;
 using System.Drawing;
 using System.IO.Ports;
 using System.Management;
-using System.Net.Http;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using System.Timers;
 using System.Windows.Forms;
-using Microsoft.FlightSimulator.SimConnect;
-using System.IO.Compression;
 
 
 namespace TALVAZA

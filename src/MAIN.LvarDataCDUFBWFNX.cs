@@ -1,22 +1,4 @@
 using System.Collections.Generic;
-using System.Net.Http;
-using System.Management;
-using System.Windows.Forms;
-using System.Drawing;
-using Microsoft.FlightSimulator.SimConnect;
-using SharpDX.DirectInput;
-using System.Runtime.CompilerServices;
-using static System.Collections.Specialized.BitVector32;
-using System.IO.Ports;
-using System.Windows;
-using System.Security.Policy;
-using System.Net.NetworkInformation;
-using ContentAlignment = System.Drawing.ContentAlignment;
-using Label = System.Windows.Forms.Label;
-using Appearance = System.Windows.Forms.Appearance;
-using Application = System.Windows.Forms.Application;
-using MessageBox = System.Windows.Forms.MessageBox;
-using System.IO.Compression;
 
 namespace TALVAZA
 {

@@ -4,13 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.InteropServices;
-using System.Net.Http;
-using System.Text;
-using System.IO.Compression;
-using System.Runtime.CompilerServices;
 using SharpDX.DirectInput;
 using Microsoft.FlightSimulator.SimConnect;
-using Timer = System.Windows.Forms.Timer;
 
 namespace TALVAZA
 {
